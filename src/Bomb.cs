@@ -1,0 +1,11 @@
+using UnityEngine;
+
+using UnityEngine.UI;
+
+public class Bomb : MonoBehaviour {
+
+    void madePulse()
+    {
+        this.gameObject.GetComponent<Animator>().SetTrigger("pulse");
+    }
+}

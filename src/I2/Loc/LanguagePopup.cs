@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace I2.Loc
+{
+	/// <summary>
+	/// Holds only a LanguageSource reference.
+	/// </summary>
+	public class LanguagePopup : MonoBehaviour
+	{
+		public LanguageSource Source;
+	}
+}

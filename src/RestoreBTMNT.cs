@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class RestoreBTMNT : MonoBehaviour {
+    public RestoreBTMNT()
+    {
+
+    }
+    /// <summary>
+    /// Called from a button; it stops an interstitial from showing after the pause.
+    /// </summary>
+    public void Click()
+    {
+        MTSAdsManager.Instance.canShowInterstitialAfterPause = false;
+    }
+}
