@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-using Facebook.Unity;
 
 public class ButtonHandlerGame : MonoBehaviour
 {

@@ -76,7 +76,7 @@ public class HandSlicesGamePlayer : MonoBehaviour {
 
 		TimerGame.instance.StartTimerInTutorial();
 
-		MTS_Analytics.Instance.DesignEvent_Tutorial("step1");
+		OBMENO_Analytics.Instance.DesignEvent_Tutorial("step1");
 
 		// Two seconds after the hand shows, the timer stops counting and the continue button
 		// appears.
@@ -97,7 +97,7 @@ public class HandSlicesGamePlayer : MonoBehaviour {
 
 			iTween.ScaleTo(text.gameObject, Vector3.one, 0.5f);
 
-			MTS_Analytics.Instance.DesignEvent_Tutorial("start");
+			OBMENO_Analytics.Instance.DesignEvent_Tutorial("start");
 		}
 	}
 	

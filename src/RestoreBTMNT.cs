@@ -10,6 +10,6 @@ public class RestoreBTMNT : MonoBehaviour {
     /// </summary>
     public void Click()
     {
-        MTSAdsManager.Instance.canShowInterstitialAfterPause = false;
+        OBMENOAdsManager.Instance.canShowInterstitialAfterPause = false;
     }
 }

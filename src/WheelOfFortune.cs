@@ -56,6 +56,13 @@ public class WheelOfFortune : MonoBehaviour
         }
     }
 
+    // Only the kept wheel starts (duplicates destroy themselves in Awake), so it initializes once.
+    private void Start()
+    {
+        Initialize();
+        Show();
+    }
+
     /// <summary>
     /// Detects a 4:3 screen in either orientation tolerance of 0.01, e.g. 2048/1536 = 1.333 matches
     /// while 2436/1125 = 2.165 does not.

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class ButtonHandlerInfo : MonoBehaviour {
+
+	private void ClickMain()
+	{
+		SceneManager.LoadScene ("Main");
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// On "Main Camera": ChangeX swaps the camera between the board and the game-over canvas beside it.
+/// </summary>
+public class CameraMover : MonoBehaviour {
+
+	public float offsetX = 20f;
+	private bool moved;
+
+	void ChangeX()
+	{
+		moved = !moved;
+		Vector3 pos = transform.position;
+		pos.x += moved ? offsetX : -offsetX;
+		transform.position = pos;
+	}
+}
