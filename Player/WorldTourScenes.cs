@@ -51,9 +51,9 @@ static class WorldTourScenes
         var purchaser = Single<OBMENO_Purchaser>("OBMENO_Purchaser");
         // 0-3 the diamond packs of the store, 4 no-ads, 5 the premium subscription.
         string[,] catalogue = {
-            { "io.voodoo.hexapop.500d", "$0.99", "consumable" }, { "io.voodoo.hexapop.1000d", "$1.99", "consumable" },
-            { "io.voodoo.hexapop.3000d", "$4.99", "consumable" }, { "io.voodoo.hexapop.7500d", "$9.99", "consumable" },
-            { "com.weldarex.slices.noads", "$2.99", "nonconsumable" }, { "com.weldarex.slices.premium", "$4.99", "subscription" } };
+            { "diamonds_500", "$0.99", "consumable" }, { "diamonds_1000", "$1.99", "consumable" },
+            { "diamonds_3000", "$4.99", "consumable" }, { "diamonds_7500", "$9.99", "consumable" },
+            { "no_ads", "$2.99", "nonconsumable" }, { "premium", "$4.99", "subscription" } };
         for (int i = 0; i < catalogue.GetLength(0); i++)
         {
             var item = new ItemToBuy();
