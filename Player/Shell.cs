@@ -69,12 +69,17 @@ public static class Shell
 					return "usage: wait SECONDS\n";
 				Host.Run(seconds);
 				break;
+			case "load":
+				// The editor's scene switch, for scenes that no script of this part opens (Info).
+				SceneManager.LoadScene(Rest(words, 1));
+				Host.Run(SettleSeconds);
+				break;
 			case "show":
 				return Show(Rest(words, 1));
 			case "list":
 				return List();
 			default:
-				return "commands: tap NAME, click NAME METHOD [ARG], key escape, wait SECONDS, show NAME, list, quit\n";
+				return "commands: tap NAME, click NAME METHOD [ARG], key escape, wait SECONDS, load SCENE, show NAME, list, quit\n";
 		}
 		if (SceneManager.GetActiveScene().name != scene)
 			output += "scene: " + SceneManager.GetActiveScene().name + "\n";

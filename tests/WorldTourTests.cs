@@ -1,0 +1,284 @@
+using System;
+using System.IO;
+using System.Linq;
+using CompleteProject;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class WorldTourTests : PlayerTest
+{
+	static int Today => DateTime.Today.DayOfYear;
+
+	static void Prefs(int slice = 1, int day = 1, bool subscribed = false, int country = 0, int level = 0, int tickets = 0)
+	{
+		PlayerPrefs.SetInt("Slices_themeSlice", slice);
+		if (day >= 0)
+			PlayerPrefs.SetInt("WHEEL_lastDAY", day == 0 ? Today : Today % 365 + 1);
+		PlayerPrefsX.SetBool("WT_subscribed", subscribed);
+		PlayerPrefs.SetInt("WT_countryToPlay", country);
+		PlayerPrefs.SetInt("WT_levelToPlay", level);
+		PlayerPrefs.SetInt("WT_tickets", tickets);
+	}
+
+	static void Load(string scene)
+	{
+		SceneManager.LoadScene(scene);
+		Do("wait 0.1");
+	}
+
+	static string Scene => SceneManager.GetActiveScene().name;
+
+	// Job 10: the free video +250 and the four packs.
+	[Fact]
+	public void StoreAddsDiamonds()
+	{
+		TutorialDone();
+		Boot();
+		Load("Game");
+		foreach (var (click, amount) in new[] { ("ClickFree", 250), ("ClickBuyItem0", 500), ("ClickBuyItem1", 1000), ("ClickBuyItem2", 3000), ("ClickBuyItem3", 7500) })
+		{
+			int before = int.Parse(Text("diamonds"));
+			Do("click AllDialogs ShowStore");
+			Assert.True(Find("DialogStore").activeSelf);
+			Do("click AllDialogs " + click);
+			Assert.False(Find("DialogStore").activeSelf);
+			Assert.Equal(before + amount, int.Parse(Text("diamonds")));
+		}
+		Assert.True(Find("tomorrowFree").activeSelf);
+	}
+
+	// Job 11: with the diamonds label (Game) or without (Main) the gift is added.
+	[Theory]
+	[InlineData("Main")]
+	[InlineData("Game")]
+	public void PushGiftShowsDialogAndAddsDiamonds(string scene)
+	{
+		TutorialDone();
+		Boot();
+		if (scene != Scene)
+			Load(scene);
+		int before = SecurePlayerPrefs.GetInt("_dm", "13210!diamonds");
+		Do("click PushInit ReceiveGift 500");
+		Assert.True(Find("DialogGift").activeSelf);
+		Assert.Equal("500", Text("gift"));
+		Do("click AllDialogs ClickGotGift");
+		Assert.False(Find("DialogGift").activeSelf);
+		Assert.False(PushInit.Instance.IsGiftNotification);
+		Assert.Equal(before + 500, SecurePlayerPrefs.GetInt("_dm", "13210!diamonds"));
+	}
+
+	// Job 16: shown, spin by weight, collect, second spin, closed.
+	[Fact]
+	public void WheelSpinsCollectsAndCloses()
+	{
+		Prefs();
+		TutorialDone();
+		Boot();
+		Assert.True(Find("wheelScreens").activeSelf);
+		Assert.Equal(Today, PlayerPrefs.GetInt("WHEEL_lastDAY"));
+		WheelOfFortune.instance.SetTicketsProbabilities(new float[] { 0, 0, 100 });
+		UnityEngine.Random.InitState(1); // rolls 24
+		Do("click WheelOfFortune Spin", "wait 5");
+		Assert.True(Find("ticketsWon3").activeSelf);
+		Assert.True(Find("btCollect").activeSelf);
+		Do("click WheelOfFortune Collect", "wait 1");
+		Assert.Equal(3, PlayerPrefs.GetInt("WT_tickets"));
+		Assert.True(Find("wheelPopup").activeSelf);
+		Do("click WheelOfFortune PopupSpin", "wait 5", "click WheelOfFortune Collect", "wait 1");
+		Assert.Equal(6, TicketManager.instance.Tickets);
+		Assert.False(Find("wheelScreens").activeSelf);
+	}
+
+	// Spin picks the first slice whose running weight (40, 30, 20, 10) reaches the roll.
+	[Theory]
+	[InlineData(97, 1)] // roll 40: the bound belongs to slice 1
+	[InlineData(53, 2)] // roll 41
+	public void SpinPicksSliceByWeight(int seed, int tickets)
+	{
+		Prefs();
+		TutorialDone();
+		Boot();
+		UnityEngine.Random.InitState(seed);
+		Do("click WheelOfFortune Spin", "wait 5");
+		Assert.True(Find("ticketsWon" + tickets).activeSelf);
+		Assert.Equal(90 * (tickets - 1), Find("wheel").transform.localEulerAngles.z, 1);
+	}
+
+	[Theory]
+	[InlineData("PopupNoThanks", "Main")]
+	[InlineData("PlayNow", "WorldTourMenu")]
+	public void WheelPopupButtons(string click, string scene)
+	{
+		Prefs();
+		TutorialDone();
+		Boot();
+		Do("click WheelOfFortune " + click);
+		Assert.False(Find("wheelScreens").activeSelf);
+		Assert.Equal(scene, Scene);
+	}
+
+	// The bonus flag is set before Main opens (the boot stops in the tutorial's Game).
+	[Theory]
+	[InlineData(true, 0, -1, false, 0, false, false)] // bonus, first time: only today is kept
+	[InlineData(true, 0, 1, false, 0, true, false)] // bonus skips the level-1 rule
+	[InlineData(false, 0, 1, false, 0, false, true)] // level 1
+	[InlineData(false, 1, -1, false, 0, false, true)] // never opened
+	[InlineData(false, 1, 1, false, 3, false, true)] // tour completed
+	[InlineData(false, 1, 1, true, 0, false, true)] // subscribed
+	[InlineData(false, 1, 0, false, 0, false, true)] // same day
+	public void WheelShowRules(bool bonus, int slice, int day, bool subscribed, int country, bool shown, bool popup)
+	{
+		Prefs(slice, day, subscribed, country);
+		Boot();
+		BonusLevel.Instance.firebase_BonusLevel_ON = bonus;
+		Load("Main");
+		Assert.Equal(shown, Find("wheelScreens").activeSelf);
+		Assert.Equal(popup, Find("worldTourPopupPanel").activeSelf);
+		if (shown || day == -1 && bonus)
+			Assert.Equal(Today, PlayerPrefs.GetInt("WHEEL_lastDAY"));
+	}
+
+	// Job 17: each country by status, and its click.
+	[Theory]
+	[InlineData(0, CountryOnMenu.COUNTRY_MENU_STATUS.COMPLETED, "CountryMap")]
+	[InlineData(1, CountryOnMenu.COUNTRY_MENU_STATUS.UNLOCKED, "CountryMap")]
+	[InlineData(2, CountryOnMenu.COUNTRY_MENU_STATUS.LOCKED, "WorldTourMenu")]
+	public void WorldTourMenuCountries(int i, CountryOnMenu.COUNTRY_MENU_STATUS status, string scene)
+	{
+		Prefs(day: 0, country: 1, level: 2);
+		TutorialDone();
+		Boot();
+		Do("click btWorldTour Click");
+		Assert.Equal("WorldTourMenu", Scene);
+		Assert.Equal(status, Get<CountryOnMenu>("country" + i).status);
+		Assert.Equal(status == CountryOnMenu.COUNTRY_MENU_STATUS.COMPLETED, Find("stamp" + i).activeSelf);
+		Assert.Equal(status == CountryOnMenu.COUNTRY_MENU_STATUS.LOCKED, Find("lock" + i).activeSelf);
+		Assert.Equal(status == CountryOnMenu.COUNTRY_MENU_STATUS.UNLOCKED, Find("perc" + i).activeSelf);
+		if (Find("perc" + i).activeSelf)
+			Assert.Equal("3", Text("txtLevelToPlay" + i));
+		Do("click country" + i + " ClickCountry");
+		Assert.Equal(scene, Scene);
+		if (scene == "CountryMap")
+			Assert.Equal(i, WorldTourManager.instance.indexCurrentCountry);
+	}
+
+	// Job 18: map, levels by status, scroll to the level to play.
+	[Fact]
+	public void CountryMapShowsLevels()
+	{
+		Prefs(day: 0, level: 2);
+		TutorialDone();
+		Boot();
+		Do("click WorldTourPopup Play", "click country0 ClickCountry", "wait 2.5");
+		var map = Get<Image>("map");
+		Assert.Equal("map_italy", map.sprite.name);
+		Assert.Equal(1f, map.color.a);
+		string[] sprites = { "level_completed_italy", "level_completed_italy", "level_unlocked", "level_locked", "level_locked" };
+		for (int i = 0; i < 5; i++)
+		{
+			Assert.Equal((i + 1).ToString(), Text("txtLevel" + i));
+			Assert.Equal(WorldTourManager.instance.countries[0].levelsPositions[i], Find("level" + i).transform.localPosition);
+			Assert.Equal(sprites[i], Get<Image>("level" + i).sprite.name);
+			Assert.Equal(i == 2, Get<Button>("level" + i).enabled);
+		}
+		Assert.Equal(0.5f, Get<Scrollbar>("scrollbar").value);
+	}
+
+	[Theory]
+	[InlineData(true, 0, 2, "Game", 0, false)] // subscribed: straight to the game
+	[InlineData(false, 2, 2, "Game", 1, false)] // a ticket used
+	[InlineData(false, 0, 2, "CountryMap", 0, true)] // none: the wait timer
+	[InlineData(false, 2, 3, "CountryMap", 2, false)] // a locked level
+	public void CountryMapLevelClick(bool subscribed, int tickets, int level, string scene, int left, bool timer)
+	{
+		Prefs(day: 0, subscribed: subscribed, level: 2, tickets: tickets);
+		TutorialDone();
+		Boot();
+		Do("click btWorldTour Click", "click country0 ClickCountry", "wait 1.5", "click level" + level + " Click");
+		Assert.Equal(scene, Scene);
+		Assert.Equal(scene == "Game", GameSettingsHandler.WORLDTOUR_GAME);
+		Assert.Equal(left, TicketManager.instance.Tickets);
+		if (timer)
+			Assert.Matches(@"^\d\d:\d\d:\d\d$", Text("txtTimer"));
+		if (Scene == "CountryMap")
+			Assert.Equal(timer, Find("timerPanel").activeSelf);
+	}
+
+	// Job 19: the ticket counter on Main, and the second ticket hidden when one is left.
+	[Theory]
+	[InlineData(1, false, false, true, false)]
+	[InlineData(2, false, false, true, true)]
+	[InlineData(2, true, false, false, true)]
+	[InlineData(2, false, true, false, true)] // back from a world tour level
+	public void TicketsOnMain(int tickets, bool subscribed, bool worldTour, bool counter, bool second)
+	{
+		Prefs(day: 0, subscribed: subscribed, tickets: tickets);
+		TutorialDone();
+		Boot();
+		if (worldTour)
+			Do("click btWorldTour Click", "click country0 ClickCountry", "wait 1.5", "click level0 Click", "click ButtonHandlerGame ClickBack");
+		Assert.Equal("Main", Scene);
+		Assert.Equal(counter, Find("ticketCounter").activeSelf);
+		Assert.Equal(second, Get<Image>("ticketImage2").color != Color.clear);
+	}
+
+	// Job 20: popup, unpaid buy, subscription, link.
+	[Fact]
+	public void PremiumPopup()
+	{
+		TutorialDone();
+		Boot();
+		Do("click PremiumHandler ShowPremiumPopup");
+		Assert.True(Find("premiumPopup").activeSelf);
+		Do("click PremiumHandler Click");
+		Assert.False(TicketManager.instance.Subscribed);
+		Assert.False(PlayerPrefsX.GetBool("WT_subscribed"));
+		PremiumHandler.instance.Subscrive("test");
+		Assert.True(TicketManager.instance.Subscribed);
+		Assert.True(PlayerPrefsX.GetBool("WT_subscribed"));
+		Assert.False(Find("premiumPopup").activeSelf);
+		Do("click PremiumHandler Click_Link https://example.com/terms");
+		Assert.Equal("https://example.com/terms", Application.lastURL);
+	}
+
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void PremiumCloseResumesSecondChance(bool open)
+	{
+		TutorialDone();
+		Boot();
+		Load("Game");
+		Find("worldTourSecondChancePanel").SetActive(open);
+		WorldTourSecondChance.instance.timeLeft = 10;
+		Do("click PremiumHandler ShowPremiumPopup", "click PremiumHandler Close");
+		Assert.False(Find("premiumPopup").activeSelf);
+		Assert.Equal(open, WorldTourSecondChance.instance.counting);
+		Assert.Equal(open ? "10" : "", Text("txtSecondChance"));
+	}
+
+	// Job 21: price, FS button, restore, no-ads, social, back with an interstitial.
+	[Fact]
+	public void StoreAndAdButtons()
+	{
+		var log = new StringWriter();
+		TutorialDone();
+		Boot();
+		Debug.Output = log;
+		Assert.False(Find("btFS").activeSelf);
+		Do("click PremiumHandler ShowPremiumPopup");
+		Assert.Equal("$4.99", Text("premiumPrice"));
+		Load("Info");
+		Do("click btRestore Click");
+		Assert.False(OBMENOAdsManager.Instance.canShowInterstitialAfterPause);
+		Load("Game");
+		Do("click ButtonHandlerGame ClickNoAds", "click ButtonHandlerGame ClickGC", "click ButtonHandlerGame ClickLB", "click ButtonHandlerGame ClickBack");
+		Assert.Equal(1, OBMENOAdsManager.Instance.IsNoAds);
+		Assert.Equal("Main", Scene);
+		Assert.Contains("no achievements", log.ToString());
+		Assert.Contains("no leaderboard", log.ToString());
+		Assert.Contains("no interstitial", log.ToString());
+	}
+}
