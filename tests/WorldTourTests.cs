@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Linq;
-using CompleteProject;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -22,12 +20,6 @@ public class WorldTourTests : PlayerTest
 		PlayerPrefs.SetInt("WT_tickets", tickets);
 	}
 
-	static void Load(string scene)
-	{
-		SceneManager.LoadScene(scene);
-		Do("wait 0.1");
-	}
-
 	static string Scene => SceneManager.GetActiveScene().name;
 
 	// Job 10: the free video +250 and the four packs.
@@ -36,7 +28,7 @@ public class WorldTourTests : PlayerTest
 	{
 		TutorialDone();
 		Boot();
-		Load("Game");
+		Do("load Game");
 		foreach (var (click, amount) in new[] { ("ClickFree", 250), ("ClickBuyItem0", 500), ("ClickBuyItem1", 1000), ("ClickBuyItem2", 3000), ("ClickBuyItem3", 7500) })
 		{
 			int before = int.Parse(Text("diamonds"));
@@ -57,8 +49,7 @@ public class WorldTourTests : PlayerTest
 	{
 		TutorialDone();
 		Boot();
-		if (scene != Scene)
-			Load(scene);
+		Do("load " + scene);
 		int before = SecurePlayerPrefs.GetInt("_dm", "13210!diamonds");
 		Do("click PushInit ReceiveGift 500");
 		Assert.True(Find("DialogGift").activeSelf);
@@ -133,7 +124,7 @@ public class WorldTourTests : PlayerTest
 		Prefs(slice, day, subscribed, country);
 		Boot();
 		BonusLevel.Instance.firebase_BonusLevel_ON = bonus;
-		Load("Main");
+		Do("load Main");
 		Assert.Equal(shown, Find("wheelScreens").activeSelf);
 		Assert.Equal(popup, Find("worldTourPopupPanel").activeSelf);
 		if (shown || day == -1 && bonus)
@@ -250,7 +241,7 @@ public class WorldTourTests : PlayerTest
 	{
 		TutorialDone();
 		Boot();
-		Load("Game");
+		Do("load Game");
 		Find("worldTourSecondChancePanel").SetActive(open);
 		WorldTourSecondChance.instance.timeLeft = 10;
 		Do("click PremiumHandler ShowPremiumPopup", "click PremiumHandler Close");
@@ -270,10 +261,10 @@ public class WorldTourTests : PlayerTest
 		Assert.False(Find("btFS").activeSelf);
 		Do("click PremiumHandler ShowPremiumPopup");
 		Assert.Equal("$4.99", Text("premiumPrice"));
-		Load("Info");
+		Do("load Info");
 		Do("click btRestore Click");
 		Assert.False(OBMENOAdsManager.Instance.canShowInterstitialAfterPause);
-		Load("Game");
+		Do("load Game");
 		Do("click ButtonHandlerGame ClickNoAds", "click ButtonHandlerGame ClickGC", "click ButtonHandlerGame ClickLB", "click ButtonHandlerGame ClickBack");
 		Assert.Equal(1, OBMENOAdsManager.Instance.IsNoAds);
 		Assert.Equal("Main", Scene);

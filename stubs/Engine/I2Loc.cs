@@ -29,7 +29,7 @@ namespace I2.Loc
 		public static string CurrentLanguage
 		{
 			get { Load(); return current; }
-			set { Load(); if (HasLanguage(value)) current = languages.Find(l => string.Equals(l, value, StringComparison.OrdinalIgnoreCase)); }
+			set { Load(); current = languages.Find(l => string.Equals(l, value, StringComparison.OrdinalIgnoreCase)) ?? value; }
 		}
 
 		public static bool HasLanguage(string language)
