@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using CompleteProject;
 using UnityEngine;
 using UnityEngine.UI;
+using static Scenes;
 
 /// <summary>
 /// The world tour's scenes and the world-tour/service objects of Loader, Main and Game, as their
@@ -10,222 +11,212 @@ using UnityEngine.UI;
 /// </summary>
 static class WorldTourScenes
 {
-    public const int LevelsPerCountry = 5;
-    static readonly string[] Countries = { "Italy", "France", "Japan" };
+	public const int LevelsPerCountry = 5;
+	static readonly string[] Countries = { "Italy", "France", "Japan" };
 
-    static GameObject Obj(string name, GameObject parent = null, bool active = true)
-    {
-        var go = new GameObject(name);
-        if (parent != null) go.transform.SetParent(parent.transform, false);
-        if (!active) go.SetActive(false);
-        return go;
-    }
+	static Image Img(string name, GameObject parent, bool active = true)
+	{
+		var image = Obj(name, parent, active).AddComponent<Image>();
+		image.sprite = Resources.Load<Sprite>("WorldTour/" + name);
+		return image;
+	}
 
-    static Image Img(string name, GameObject parent, bool active = true)
-    {
-        var image = Obj(name, parent, active).AddComponent<Image>();
-        image.sprite = Resources.Load<Sprite>("WorldTour/" + name);
-        return image;
-    }
+	static Text Txt(string name, GameObject parent, string text = "")
+	{
+		var t = Obj(name, parent).AddComponent<Text>();
+		t.text = text;
+		return t;
+	}
 
-    static Text Txt(string name, GameObject parent, string text = "")
-    {
-        var t = Obj(name, parent).AddComponent<Text>();
-        t.text = text;
-        return t;
-    }
+	static Sprite Art(string name) { return Resources.Load<Sprite>("WorldTour/" + name); }
 
-    static Sprite Art(string name) { return Resources.Load<Sprite>("WorldTour/" + name); }
+	/// <summary>Loader: the service stand-ins, WorldTourManager, TicketManager, PremiumHandler.</summary>
+	public static void AddToLoader()
+	{
+		Add<OBMENOAdsManager>("OBMENOAdsManager");
+		Add<OBMENO_Analytics>("OBMENO_Analytics");
+		Add<FirebaseInit>("FirebaseInit");
+		Add<BonusLevel>("BonusLevel");
+		Add<SocialManager>("SocialManager");
+		Add<PushInit>("PushInit");
+		var purchaser = Add<OBMENO_Purchaser>("OBMENO_Purchaser");
+		// 0-3 the diamond packs of the store, 4 no-ads, 5 the premium subscription.
+		string[,] catalogue = {
+			{ "diamonds_500", "$0.99", "consumable" }, { "diamonds_1000", "$1.99", "consumable" },
+			{ "diamonds_3000", "$4.99", "consumable" }, { "diamonds_7500", "$9.99", "consumable" },
+			{ "no_ads", "$2.99", "nonconsumable" }, { "premium", "$4.99", "subscription" } };
+		for (int i = 0; i < catalogue.GetLength(0); i++)
+		{
+			var item = new ItemToBuy();
+			item.SetItem(catalogue[i, 0], catalogue[i, 1], catalogue[i, 2]);
+			purchaser.items.Add(item);
+		}
 
-    static T Single<T>(string name) where T : Component { return Obj(name).AddComponent<T>(); }
+		Add<TicketManager>("TicketManager");
+		var manager = Add<WorldTourManager>("WorldTourManager");
+		for (int c = 0; c < Countries.Length; c++)
+		{
+			var country = new WorldCountry { countryName = Countries[c], map = Art("map_" + Countries[c].ToLower()) };
+			for (int l = 0; l < LevelsPerCountry; l++)
+			{
+				country.levelsPositions.Add(new Vector3(l % 2 == 0 ? -150 : 150, -300 * l, 0));
+			}
+			country.completedLevelSprites.Add(Art("level_completed_" + Countries[c].ToLower()));
+			manager.countries.Add(country);
+		}
 
-    /// <summary>Loader: the service stand-ins, WorldTourManager, TicketManager, PremiumHandler.</summary>
-    public static void AddToLoader()
-    {
-        Single<OBMENOAdsManager>("OBMENOAdsManager");
-        Single<OBMENO_Analytics>("OBMENO_Analytics");
-        Single<FirebaseInit>("FirebaseInit");
-        Single<BonusLevel>("BonusLevel");
-        Single<SocialManager>("SocialManager");
-        Single<PushInit>("PushInit");
-        var purchaser = Single<OBMENO_Purchaser>("OBMENO_Purchaser");
-        // 0-3 the diamond packs of the store, 4 no-ads, 5 the premium subscription.
-        string[,] catalogue = {
-            { "diamonds_500", "$0.99", "consumable" }, { "diamonds_1000", "$1.99", "consumable" },
-            { "diamonds_3000", "$4.99", "consumable" }, { "diamonds_7500", "$9.99", "consumable" },
-            { "no_ads", "$2.99", "nonconsumable" }, { "premium", "$4.99", "subscription" } };
-        for (int i = 0; i < catalogue.GetLength(0); i++)
-        {
-            var item = new ItemToBuy();
-            item.SetItem(catalogue[i, 0], catalogue[i, 1], catalogue[i, 2]);
-            purchaser.items.Add(item);
-        }
+		var premium = Add<PremiumHandler>("PremiumHandler");
+		premium.container = Obj("premiumPopup", premium.gameObject, false);
+		var price = Txt("premiumPrice", premium.container);
+		var setter = price.gameObject.AddComponent<PriceSetter>();
+		setter.text = price;
+		setter.index = 5;
+	}
 
-        Single<TicketManager>("TicketManager");
-        var manager = Single<WorldTourManager>("WorldTourManager");
-        for (int c = 0; c < Countries.Length; c++)
-        {
-            var country = new WorldCountry { countryName = Countries[c], map = Art("map_" + Countries[c].ToLower()) };
-            for (int l = 0; l < LevelsPerCountry; l++)
-            {
-                country.levelsPositions.Add(new Vector3(l % 2 == 0 ? -150 : 150, -300 * l, 0));
-            }
-            country.completedLevelSprites.Add(Art("level_completed_" + Countries[c].ToLower()));
-            manager.countries.Add(country);
-        }
+	/// <summary>Main: the wheel, the world tour popup and button, the tickets panel, the FS button.</summary>
+	public static void AddToMain()
+	{
+		var wheel = Add<WheelOfFortune>("WheelOfFortune");
+		var root = wheel.gameObject;
+		wheel.containerScreenGO = Obj("wheelScreens", root, false);
+		var screen1 = Obj("screenContainer1", wheel.containerScreenGO);
+		var screen2 = Obj("screenTicketsEarned", wheel.containerScreenGO);
+		screen2.transform.localPosition = new Vector3(1080, 0, 0);
+		wheel.screenContainer1 = screen1;
+		wheel.screens = new List<GameObject> { screen1, screen2 };
+		wheel.positionsScreens = new List<Vector3>();
 
-        var premium = Single<PremiumHandler>("PremiumHandler");
-        premium.container = Obj("premiumPopup", premium.gameObject, false);
-        var price = Txt("premiumPrice", premium.container);
-        var setter = price.gameObject.AddComponent<PriceSetter>();
-        setter.text = price;
-        setter.index = 5;
-    }
+		wheel.wheel = Img("wheel", screen1).gameObject;
+		wheel.indicator = Img("indicator", screen1).gameObject;
+		wheel.indicator.transform.localPosition = new Vector3(0, 450, 0);
+		wheel.btSpin = Img("btSpin", screen1).gameObject;
+		wheel.ticketsPosiitons = new List<TicketsPositions>();
+		float[] perc = { 40, 30, 20, 10 };
+		for (int i = 0; i < perc.Length; i++)
+		{
+			// Slice i gives i + 1 tickets; the wheel stops with that slice under the indicator.
+			wheel.ticketsPosiitons.Add(new TicketsPositions { perc = perc[i], value = i + 1, rotationZ = 90 * i });
+		}
 
-    /// <summary>Main: the wheel, the world tour popup and button, the tickets panel, the FS button.</summary>
-    public static void AddToMain()
-    {
-        var wheel = Single<WheelOfFortune>("WheelOfFortune");
-        var root = wheel.gameObject;
-        wheel.containerScreenGO = Obj("wheelScreens", root, false);
-        var screen1 = Obj("screenContainer1", wheel.containerScreenGO);
-        var screen2 = Obj("screenTicketsEarned", wheel.containerScreenGO);
-        screen2.transform.localPosition = new Vector3(1080, 0, 0);
-        wheel.screenContainer1 = screen1;
-        wheel.screens = new List<GameObject> { screen1, screen2 };
-        wheel.positionsScreens = new List<Vector3>();
+		wheel.btCollect = Img("btCollect", screen2, false).gameObject;
+		wheel.target = Img("ticketIcon", screen2).gameObject;
+		wheel.target.transform.localPosition = new Vector3(0, 600, 0);
+		wheel.listTicketsWone = new List<GameObject>();
+		for (int i = 1; i <= 4; i++)
+		{
+			var won = Obj("ticketsWon" + i, screen2, false);
+			var earned = won.AddComponent<TicketsEarnedContainer>();
+			earned.tickets = new List<GameObject>();
+			for (int j = 1; j <= i; j++)
+			{
+				var ticket = Img("ticket" + i + "_" + j, won).gameObject;
+				ticket.transform.localPosition = new Vector3(120 * j - 60 * (i + 1), 0, 0);
+				earned.tickets.Add(ticket);
+			}
+			wheel.listTicketsWone.Add(won);
+		}
 
-        wheel.wheel = Img("wheel", screen1).gameObject;
-        wheel.indicator = Img("indicator", screen1).gameObject;
-        wheel.indicator.transform.localPosition = new Vector3(0, 450, 0);
-        wheel.btSpin = Img("btSpin", screen1).gameObject;
-        wheel.ticketsPosiitons = new List<TicketsPositions>();
-        float[] perc = { 40, 30, 20, 10 };
-        for (int i = 0; i < perc.Length; i++)
-        {
-            // Slice i gives i + 1 tickets; the wheel stops with that slice under the indicator.
-            wheel.ticketsPosiitons.Add(new TicketsPositions { perc = perc[i], value = i + 1, rotationZ = 90 * i });
-        }
+		wheel.popup = Obj("wheelPopup", root, false);
+		wheel.messageNoVideo = Txt("messageNoVideo", wheel.popup, "No video available").gameObject;
+		wheel.messageNoVideo.SetActive(false);
+		wheel.btPlayNowAWTGame = Img("btPlayNowAWTGame", root, false).gameObject;
 
-        wheel.btCollect = Img("btCollect", screen2, false).gameObject;
-        wheel.target = Img("ticketIcon", screen2).gameObject;
-        wheel.target.transform.localPosition = new Vector3(0, 600, 0);
-        wheel.listTicketsWone = new List<GameObject>();
-        for (int i = 1; i <= 4; i++)
-        {
-            var won = Obj("ticketsWon" + i, screen2, false);
-            var earned = won.AddComponent<TicketsEarnedContainer>();
-            earned.tickets = new List<GameObject>();
-            for (int j = 1; j <= i; j++)
-            {
-                var ticket = Img("ticket" + i + "_" + j, won).gameObject;
-                ticket.transform.localPosition = new Vector3(120 * j - 60 * (i + 1), 0, 0);
-                earned.tickets.Add(ticket);
-            }
-            wheel.listTicketsWone.Add(won);
-        }
+		var popup = Add<WorldTourPopup>("WorldTourPopup");
+		popup.container = Obj("worldTourPopupPanel", popup.gameObject, false);
+		Add<WorldTourButton>("btWorldTour");
 
-        wheel.popup = Obj("wheelPopup", root, false);
-        wheel.messageNoVideo = Txt("messageNoVideo", wheel.popup, "No video available").gameObject;
-        wheel.messageNoVideo.SetActive(false);
-        wheel.btPlayNowAWTGame = Img("btPlayNowAWTGame", root, false).gameObject;
+		// Tickets on screen for non-subscribers; the second ticket hides when only one is left.
+		var completed = Add<LevelCompleted>("levelCompleted");
+		completed.ticketCounter = Obj("ticketCounter", completed.gameObject, false);
+		Img("ticketImage1", completed.ticketCounter);
+		var hide = Img("ticketImage2", completed.ticketCounter);
+		hide.gameObject.AddComponent<HideIfNoMoreTickets>().image = hide;
 
-        var popup = Single<WorldTourPopup>("WorldTourPopup");
-        popup.container = Obj("worldTourPopupPanel", popup.gameObject, false);
-        Single<WorldTourButton>("btWorldTour");
+		var fs = Add<ButtonHandlerFS>("ButtonHandlerFS");
+		fs.bt = Img("btFS", fs.gameObject).gameObject;
+	}
 
-        // Tickets on screen for non-subscribers; the second ticket hides when only one is left.
-        var completed = Single<LevelCompleted>("levelCompleted");
-        completed.ticketCounter = Obj("ticketCounter", completed.gameObject, false);
-        Img("ticketImage1", completed.ticketCounter);
-        var hide = Img("ticketImage2", completed.ticketCounter);
-        hide.gameObject.AddComponent<HideIfNoMoreTickets>().image = hide;
+	/// <summary>Game: the world tour second chance.</summary>
+	public static void AddToGame()
+	{
+		var chance = Add<WorldTourSecondChance>("WorldTourSecondChance");
+		chance.container = Obj("worldTourSecondChancePanel", chance.gameObject, false);
+		chance.txtCount = Txt("txtSecondChance", chance.container);
+	}
 
-        var fs = Single<ButtonHandlerFS>("ButtonHandlerFS");
-        fs.bt = Img("btFS", fs.gameObject).gameObject;
-    }
+	/// <summary>
+	/// WorldTourMenu: one button per country ("country0"... `click country0 ClickCountry`) and a
+	/// back button to Main (`click btBackToMain ClickMain`).
+	/// </summary>
+	public static void BuildWorldTourMenu()
+	{
+		var layout = Obj("countriesLayout");
+		layout.AddComponent<LayoutFIxIphoneX>().vl = layout.AddComponent<VerticalLayoutGroup>();
+		var colors = new List<Color> { Color.gray, Color.green, Color.white }; // locked, completed, unlocked
+		for (int i = 0; i < Countries.Length; i++)
+		{
+			var go = Obj("country" + i, layout);
+			go.AddComponent<Button>();
+			var country = go.AddComponent<CountryOnMenu>();
+			country.countryIndex = i;
+			country.icons = new List<Sprite> { Art("icon_locked"), Art("icon_" + Countries[i].ToLower()) };
+			country.colorsTXT = colors;
+			country.buttonsSprites = new List<Sprite> { Art("bt_locked"), Art("bt_completed"), Art("bt_unlocked") };
+			country.buttonBackGround = go.AddComponent<Image>();
+			country.icon = Img("icon" + i, go);
+			country._text = Txt("txtCountry" + i, go, Countries[i]);
+			country._perc = Obj("perc" + i, go);
+			country._levelToPlay = Txt("txtLevelToPlay" + i, country._perc);
+			country.stamp = Img("stamp" + i, go, false).gameObject;
+			country.lockGO = Img("lock" + i, go, false).gameObject;
+		}
+		Add<ButtonHandlerInfo>("btBackToMain");
+	}
 
-    /// <summary>Game: the world tour second chance.</summary>
-    public static void AddToGame()
-    {
-        var chance = Single<WorldTourSecondChance>("WorldTourSecondChance");
-        chance.container = Obj("worldTourSecondChancePanel", chance.gameObject, false);
-        chance.txtCount = Txt("txtSecondChance", chance.container);
-    }
+	/// <summary>
+	/// CountryMap: the map, the scrolled levels ("level0"... `click level0 Click`), TicketLeft,
+	/// WorldTourTimer and a back button to the menu (`click btBackToMenu Click`).
+	/// </summary>
+	public static void BuildCountryMap()
+	{
+		var map = Img("map", null);
+		map.gameObject.AddComponent<CountryMap>().image = map;
 
-    /// <summary>
-    /// WorldTourMenu: one button per country ("country0"... `click country0 ClickCountry`) and a
-    /// back button to Main (`click btBackToMain ClickMain`).
-    /// </summary>
-    public static void BuildWorldTourMenu()
-    {
-        var layout = Obj("countriesLayout");
-        layout.AddComponent<LayoutFIxIphoneX>().vl = layout.AddComponent<VerticalLayoutGroup>();
-        var colors = new List<Color> { Color.gray, Color.green, Color.white }; // locked, completed, unlocked
-        for (int i = 0; i < Countries.Length; i++)
-        {
-            var go = Obj("country" + i, layout);
-            go.AddComponent<Button>();
-            var country = go.AddComponent<CountryOnMenu>();
-            country.countryIndex = i;
-            country.icons = new List<Sprite> { Art("icon_locked"), Art("icon_" + Countries[i].ToLower()) };
-            country.colorsTXT = colors;
-            country.buttonsSprites = new List<Sprite> { Art("bt_locked"), Art("bt_completed"), Art("bt_unlocked") };
-            country.buttonBackGround = go.AddComponent<Image>();
-            country.icon = Img("icon" + i, go);
-            country._text = Txt("txtCountry" + i, go, Countries[i]);
-            country._perc = Obj("perc" + i, go);
-            country._levelToPlay = Txt("txtLevelToPlay" + i, country._perc);
-            country.stamp = Img("stamp" + i, go, false).gameObject;
-            country.lockGO = Img("lock" + i, go, false).gameObject;
-        }
-        Single<ButtonHandlerInfo>("btBackToMain");
-    }
+		var scroll = Obj("scrollView");
+		var position = scroll.AddComponent<ScrollBarPosition>();
+		position.scrollRect = scroll.AddComponent<ScrollRect>();
+		position.scrollbar = Obj("scrollbar", scroll).AddComponent<Scrollbar>();
+		position.animationSpeed = 0.05f;
 
-    /// <summary>
-    /// CountryMap: the map, the scrolled levels ("level0"... `click level0 Click`), TicketLeft,
-    /// WorldTourTimer and a back button to the menu (`click btBackToMenu Click`).
-    /// </summary>
-    public static void BuildCountryMap()
-    {
-        var map = Img("map", null);
-        map.gameObject.AddComponent<CountryMap>().image = map;
+		// The scrolled content sits away from the origin, so the levels' world positions differ
+		// from their map (local) positions and LevelOnMap keeps restyling them.
+		var levels = Obj("levels", scroll);
+		levels.transform.localPosition = new Vector3(0, 600, 0);
+		position.scrollRect.content = levels.transform;
+		levels.AddComponent<LevelsContainer>().levelsOnMaps = new List<LevelOnMap>();
+		for (int i = 0; i < LevelsPerCountry; i++)
+		{
+			var go = Obj("level" + i, levels);
+			go.transform.localScale = Vector3.zero;
+			var level = go.AddComponent<LevelOnMap>();
+			level.imageBackGround = go.AddComponent<Image>();
+			level._button = go.AddComponent<Button>();
+			level._button.enabled = false;
+			level.txtLevel = Txt("txtLevel" + i, go);
+			level.buttonSprites = new List<Sprite> { Art("level_locked"), Art("level_unlocked") };
+			// undefined, locked, unlocked, completed
+			level.currentColor = new List<Color> { Color.clear, Color.gray, Color.white, Color.white };
+			level.textColor = new List<Color> { Color.clear, Color.gray, Color.black, Color.white };
+			level.fontSize = new Vector2(40, 60);
+		}
 
-        var scroll = Obj("scrollView");
-        var position = scroll.AddComponent<ScrollBarPosition>();
-        position.scrollRect = scroll.AddComponent<ScrollRect>();
-        position.scrollbar = Obj("scrollbar", scroll).AddComponent<Scrollbar>();
-        position.animationSpeed = 0.05f;
+		var ticketLeft = Add<TicketLeft>("TicketLeft");
+		ticketLeft.container = Obj("ticketLeftPanel", ticketLeft.gameObject, false);
 
-        // The scrolled content sits away from the origin, so the levels' world positions differ
-        // from their map (local) positions and LevelOnMap keeps restyling them.
-        var levels = Obj("levels", scroll);
-        levels.transform.localPosition = new Vector3(0, 600, 0);
-        position.scrollRect.content = levels.transform;
-        levels.AddComponent<LevelsContainer>().levelsOnMaps = new List<LevelOnMap>();
-        for (int i = 0; i < LevelsPerCountry; i++)
-        {
-            var go = Obj("level" + i, levels);
-            go.transform.localScale = Vector3.zero;
-            var level = go.AddComponent<LevelOnMap>();
-            level.imageBackGround = go.AddComponent<Image>();
-            level._button = go.AddComponent<Button>();
-            level._button.enabled = false;
-            level.txtLevel = Txt("txtLevel" + i, go);
-            level.buttonSprites = new List<Sprite> { Art("level_locked"), Art("level_unlocked") };
-            // undefined, locked, unlocked, completed
-            level.currentColor = new List<Color> { Color.clear, Color.gray, Color.white, Color.white };
-            level.textColor = new List<Color> { Color.clear, Color.gray, Color.black, Color.white };
-            level.fontSize = new Vector2(40, 60);
-        }
+		var timer = Add<WorldTourTimer>("WorldTourTimer");
+		timer.container = Obj("timerPanel", timer.gameObject, false);
+		timer.txtTime = Txt("txtTimer", timer.container);
 
-        var ticketLeft = Single<TicketLeft>("TicketLeft");
-        ticketLeft.container = Obj("ticketLeftPanel", ticketLeft.gameObject, false);
-
-        var timer = Single<WorldTourTimer>("WorldTourTimer");
-        timer.container = Obj("timerPanel", timer.gameObject, false);
-        timer.txtTime = Txt("txtTimer", timer.container);
-
-        Single<WorldTourButton>("btBackToMenu");
-    }
+		Add<WorldTourButton>("btBackToMenu");
+	}
 }
