@@ -180,6 +180,8 @@ public static class Scenes
 		LevelText("txt level", canvas, "Level").gameObject.AddComponent<RussianTextAdapter>();
 		LabelTextLevel label = Add<Text>("LabelTextLevel", canvas).gameObject.AddComponent<LabelTextLevel>();
 		label.strings = new List<LocalizedString> { "Label/Level", "Label/Mode" };
+		ButtonHandlerMain handler = Add<ButtonHandlerMain>("ButtonHandlerMain", canvas);
+		handler.bgModes = new List<GameObject>();
 		string[] modes = { "btEasy", "btNormal", "btAdvance" };
 		for (int i = 0; i < modes.Length; i++)
 		{
@@ -188,6 +190,7 @@ public static class Scenes
 			BgButtonMode bg = Add<BgButtonMode>("bg", button, false);
 			bg.text = Add<Text>("label", button);
 			bg.gameObject.SetActive(i == Constants.mode);
+			handler.bgModes.Add(bg.gameObject);
 		}
 		WorldTourScenes.AddToMain();
 	}

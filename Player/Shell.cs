@@ -17,6 +17,10 @@ public static class Shell
 	// Frames run after every command, so taps, tweens and short delays settle.
 	public const float SettleSeconds = 0.5f;
 
+	// The store's answers to a paid purchase and what they grant: no button reaches them.
+	static readonly string[] StoreAnswers = { "ClickBuyItem0", "ClickBuyItem1", "ClickBuyItem2", "ClickBuyItem3",
+		"ClickNoAds", "SetNoAds", "Subscrive", "RegisterAsPremium", "AddDiamonds" };
+
 	public static void Boot(string dataDir, int width, int height)
 	{
 		Host.Reset();
@@ -51,6 +55,8 @@ public static class Shell
 				GameObject button = GameObject.Find(words[1]) ?? Find(words[1]);
 				if (button == null)
 					return "no object " + words[1] + "\n";
+				if (StoreAnswers.Contains(words[2]))
+					return words[2] + " is the store's answer to a paid purchase, or what it grants: only the store calls it\n";
 				if (words.Length > 3)
 					button.SendMessage(words[2], Argument(Rest(words, 3)));
 				else
@@ -69,17 +75,12 @@ public static class Shell
 					return "usage: wait SECONDS\n";
 				Host.Run(seconds);
 				break;
-			case "load":
-				// The editor's scene switch, for scenes that no script of this part opens (Info).
-				SceneManager.LoadScene(Rest(words, 1));
-				Host.Run(SettleSeconds);
-				break;
 			case "show":
 				return Show(Rest(words, 1));
 			case "list":
 				return List();
 			default:
-				return "commands: tap NAME, click NAME METHOD [ARG], key escape, wait SECONDS, load SCENE, show NAME, list, quit\n";
+				return "commands: tap NAME, click NAME METHOD [ARG], key escape, wait SECONDS, show NAME, list, quit\n";
 		}
 		if (SceneManager.GetActiveScene().name != scene)
 			output += "scene: " + SceneManager.GetActiveScene().name + "\n";

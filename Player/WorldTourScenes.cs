@@ -16,14 +16,14 @@ static class WorldTourScenes
 
 	static Image Img(string name, GameObject parent, bool active = true)
 	{
-		var image = Obj(name, parent, active).AddComponent<Image>();
+		Image image = Obj(name, parent, active).AddComponent<Image>();
 		image.sprite = Resources.Load<Sprite>("WorldTour/" + name);
 		return image;
 	}
 
 	static Text Txt(string name, GameObject parent, string text = "")
 	{
-		var t = Obj(name, parent).AddComponent<Text>();
+		Text t = Obj(name, parent).AddComponent<Text>();
 		t.text = text;
 		return t;
 	}
@@ -39,7 +39,7 @@ static class WorldTourScenes
 		Add<BonusLevel>("BonusLevel");
 		Add<SocialManager>("SocialManager");
 		Add<PushInit>("PushInit");
-		var purchaser = Add<OBMENO_Purchaser>("OBMENO_Purchaser");
+		OBMENO_Purchaser purchaser = Add<OBMENO_Purchaser>("OBMENO_Purchaser");
 		// 0-3 the diamond packs of the store, 4 no-ads, 5 the premium subscription.
 		string[,] catalogue = {
 			{ "diamonds_500", "$0.99", "consumable" }, { "diamonds_1000", "$1.99", "consumable" },
@@ -47,16 +47,16 @@ static class WorldTourScenes
 			{ "no_ads", "$2.99", "nonconsumable" }, { "premium", "$4.99", "subscription" } };
 		for (int i = 0; i < catalogue.GetLength(0); i++)
 		{
-			var item = new ItemToBuy();
+			ItemToBuy item = new ItemToBuy();
 			item.SetItem(catalogue[i, 0], catalogue[i, 1], catalogue[i, 2]);
 			purchaser.items.Add(item);
 		}
 
 		Add<TicketManager>("TicketManager");
-		var manager = Add<WorldTourManager>("WorldTourManager");
+		WorldTourManager manager = Add<WorldTourManager>("WorldTourManager");
 		for (int c = 0; c < Countries.Length; c++)
 		{
-			var country = new WorldCountry { countryName = Countries[c], map = Art("map_" + Countries[c].ToLower()) };
+			WorldCountry country = new WorldCountry { map = Art("map_" + Countries[c].ToLower()) };
 			for (int l = 0; l < LevelsPerCountry; l++)
 			{
 				country.levelsPositions.Add(new Vector3(l % 2 == 0 ? -150 : 150, -300 * l, 0));
@@ -65,10 +65,10 @@ static class WorldTourScenes
 			manager.countries.Add(country);
 		}
 
-		var premium = Add<PremiumHandler>("PremiumHandler");
+		PremiumHandler premium = Add<PremiumHandler>("PremiumHandler");
 		premium.container = Obj("premiumPopup", premium.gameObject, false);
-		var price = Txt("premiumPrice", premium.container);
-		var setter = price.gameObject.AddComponent<PriceSetter>();
+		Text price = Txt("premiumPrice", premium.container);
+		PriceSetter setter = price.gameObject.AddComponent<PriceSetter>();
 		setter.text = price;
 		setter.index = 5;
 	}
@@ -76,11 +76,11 @@ static class WorldTourScenes
 	/// <summary>Main: the wheel, the world tour popup and button, the tickets panel, the FS button.</summary>
 	public static void AddToMain()
 	{
-		var wheel = Add<WheelOfFortune>("WheelOfFortune");
-		var root = wheel.gameObject;
+		WheelOfFortune wheel = Add<WheelOfFortune>("WheelOfFortune");
+		GameObject root = wheel.gameObject;
 		wheel.containerScreenGO = Obj("wheelScreens", root, false);
-		var screen1 = Obj("screenContainer1", wheel.containerScreenGO);
-		var screen2 = Obj("screenTicketsEarned", wheel.containerScreenGO);
+		GameObject screen1 = Obj("screenContainer1", wheel.containerScreenGO);
+		GameObject screen2 = Obj("screenTicketsEarned", wheel.containerScreenGO);
 		screen2.transform.localPosition = new Vector3(1080, 0, 0);
 		wheel.screenContainer1 = screen1;
 		wheel.screens = new List<GameObject> { screen1, screen2 };
@@ -104,12 +104,12 @@ static class WorldTourScenes
 		wheel.listTicketsWone = new List<GameObject>();
 		for (int i = 1; i <= 4; i++)
 		{
-			var won = Obj("ticketsWon" + i, screen2, false);
-			var earned = won.AddComponent<TicketsEarnedContainer>();
+			GameObject won = Obj("ticketsWon" + i, screen2, false);
+			TicketsEarnedContainer earned = won.AddComponent<TicketsEarnedContainer>();
 			earned.tickets = new List<GameObject>();
 			for (int j = 1; j <= i; j++)
 			{
-				var ticket = Img("ticket" + i + "_" + j, won).gameObject;
+				GameObject ticket = Img("ticket" + i + "_" + j, won).gameObject;
 				ticket.transform.localPosition = new Vector3(120 * j - 60 * (i + 1), 0, 0);
 				earned.tickets.Add(ticket);
 			}
@@ -121,25 +121,25 @@ static class WorldTourScenes
 		wheel.messageNoVideo.SetActive(false);
 		wheel.btPlayNowAWTGame = Img("btPlayNowAWTGame", root, false).gameObject;
 
-		var popup = Add<WorldTourPopup>("WorldTourPopup");
+		WorldTourPopup popup = Add<WorldTourPopup>("WorldTourPopup");
 		popup.container = Obj("worldTourPopupPanel", popup.gameObject, false);
 		Add<WorldTourButton>("btWorldTour");
 
 		// Tickets on screen for non-subscribers; the second ticket hides when only one is left.
-		var completed = Add<LevelCompleted>("levelCompleted");
+		LevelCompleted completed = Add<LevelCompleted>("levelCompleted");
 		completed.ticketCounter = Obj("ticketCounter", completed.gameObject, false);
 		Img("ticketImage1", completed.ticketCounter);
-		var hide = Img("ticketImage2", completed.ticketCounter);
+		Image hide = Img("ticketImage2", completed.ticketCounter);
 		hide.gameObject.AddComponent<HideIfNoMoreTickets>().image = hide;
 
-		var fs = Add<ButtonHandlerFS>("ButtonHandlerFS");
+		ButtonHandlerFS fs = Add<ButtonHandlerFS>("ButtonHandlerFS");
 		fs.bt = Img("btFS", fs.gameObject).gameObject;
 	}
 
 	/// <summary>Game: the world tour second chance.</summary>
 	public static void AddToGame()
 	{
-		var chance = Add<WorldTourSecondChance>("WorldTourSecondChance");
+		WorldTourSecondChance chance = Add<WorldTourSecondChance>("WorldTourSecondChance");
 		chance.container = Obj("worldTourSecondChancePanel", chance.gameObject, false);
 		chance.txtCount = Txt("txtSecondChance", chance.container);
 	}
@@ -150,14 +150,14 @@ static class WorldTourScenes
 	/// </summary>
 	public static void BuildWorldTourMenu()
 	{
-		var layout = Obj("countriesLayout");
+		GameObject layout = Obj("countriesLayout");
 		layout.AddComponent<LayoutFIxIphoneX>().vl = layout.AddComponent<VerticalLayoutGroup>();
-		var colors = new List<Color> { Color.gray, Color.green, Color.white }; // locked, completed, unlocked
+		List<Color> colors = new List<Color> { Color.gray, Color.green, Color.white }; // locked, completed, unlocked
 		for (int i = 0; i < Countries.Length; i++)
 		{
-			var go = Obj("country" + i, layout);
+			GameObject go = Obj("country" + i, layout);
 			go.AddComponent<Button>();
-			var country = go.AddComponent<CountryOnMenu>();
+			CountryOnMenu country = go.AddComponent<CountryOnMenu>();
 			country.countryIndex = i;
 			country.icons = new List<Sprite> { Art("icon_locked"), Art("icon_" + Countries[i].ToLower()) };
 			country.colorsTXT = colors;
@@ -179,26 +179,26 @@ static class WorldTourScenes
 	/// </summary>
 	public static void BuildCountryMap()
 	{
-		var map = Img("map", null);
+		Image map = Img("map", null);
 		map.gameObject.AddComponent<CountryMap>().image = map;
 
-		var scroll = Obj("scrollView");
-		var position = scroll.AddComponent<ScrollBarPosition>();
+		GameObject scroll = Obj("scrollView");
+		ScrollBarPosition position = scroll.AddComponent<ScrollBarPosition>();
 		position.scrollRect = scroll.AddComponent<ScrollRect>();
 		position.scrollbar = Obj("scrollbar", scroll).AddComponent<Scrollbar>();
 		position.animationSpeed = 0.05f;
 
 		// The scrolled content sits away from the origin, so the levels' world positions differ
 		// from their map (local) positions and LevelOnMap keeps restyling them.
-		var levels = Obj("levels", scroll);
+		GameObject levels = Obj("levels", scroll);
 		levels.transform.localPosition = new Vector3(0, 600, 0);
 		position.scrollRect.content = levels.transform;
 		levels.AddComponent<LevelsContainer>().levelsOnMaps = new List<LevelOnMap>();
 		for (int i = 0; i < LevelsPerCountry; i++)
 		{
-			var go = Obj("level" + i, levels);
+			GameObject go = Obj("level" + i, levels);
 			go.transform.localScale = Vector3.zero;
-			var level = go.AddComponent<LevelOnMap>();
+			LevelOnMap level = go.AddComponent<LevelOnMap>();
 			level.imageBackGround = go.AddComponent<Image>();
 			level._button = go.AddComponent<Button>();
 			level._button.enabled = false;
@@ -210,10 +210,10 @@ static class WorldTourScenes
 			level.fontSize = new Vector2(40, 60);
 		}
 
-		var ticketLeft = Add<TicketLeft>("TicketLeft");
+		TicketLeft ticketLeft = Add<TicketLeft>("TicketLeft");
 		ticketLeft.container = Obj("ticketLeftPanel", ticketLeft.gameObject, false);
 
-		var timer = Add<WorldTourTimer>("WorldTourTimer");
+		WorldTourTimer timer = Add<WorldTourTimer>("WorldTourTimer");
 		timer.container = Obj("timerPanel", timer.gameObject, false);
 		timer.txtTime = Txt("txtTimer", timer.container);
 

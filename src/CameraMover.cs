@@ -12,7 +12,10 @@ public class CameraMover : MonoBehaviour {
 	{
 		moved = !moved;
 		Vector3 pos = transform.position;
-		pos.x += moved ? offsetX : -offsetX;
+		if (moved)
+			pos.x += offsetX;
+		else
+			pos.x -= offsetX;
 		transform.position = pos;
 	}
 }

@@ -20,16 +20,6 @@ public class CanvasContainer : MonoBehaviour {
 		return GameController.instance.IsFinished ();
 	}
 
-	public void ShowGameOver()
-	{
-		gameOverCanvas.SetActive (true);
-	}
-
-	public void HideGameOver()
-	{
-		gameOverCanvas.SetActive (false);
-	}
-
 	void ShowLastGameFromMagnifier()
 	{
 		gameOverCanvas.SetActive (false);

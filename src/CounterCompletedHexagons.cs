@@ -2,14 +2,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Counts the cells completed in the Game scene, and among them the single-colour ones.
+/// Counts the cells completed in the Game scene.
 /// </summary>
 public class CounterCompletedHexagons : MonoBehaviour {
 
 	public static CounterCompletedHexagons instance;
 
 	public int completed;
-	public int completedSameColor;
 	public Text text;
 
 	void Awake()
@@ -20,8 +19,6 @@ public class CounterCompletedHexagons : MonoBehaviour {
 	void AddCount(bool sameColor)
 	{
 		completed++;
-		if (sameColor)
-			completedSameColor++;
 		text.text = completed.ToString ();
 	}
 }

@@ -161,7 +161,7 @@ public class GameController : MonoBehaviour {
 		if (finished)
 		{
 			finished = false;
-			CanvasContainer.instance.HideGameOver ();
+			CanvasContainer.instance.SendMessage ("ShowLastGameFromMagnifier");
 			GameObject.Find ("Main Camera").SendMessage ("ChangeX");
 		}
 		foreach (Hexagon h in hexagons)
@@ -190,7 +190,7 @@ public class GameController : MonoBehaviour {
 	{
 		finished = true;
 		TimerGame.instance.Reset ();
-		CanvasContainer.instance.ShowGameOver ();
+		CanvasContainer.instance.SendMessage ("ShowGameOverFromMagnifier");
 		GameObject.Find ("Main Camera").SendMessage ("ChangeX");
 	}
 

@@ -31,15 +31,9 @@ public class TicketManager : MonoBehaviour
         PlayerPrefs.SetInt("WT_tickets", Tickets);
     }
 
-    /// <summary>Uses one ticket; false when none is left.</summary>
-    public bool UseTicket()
+    public void UseTicket()
     {
-        if (Tickets <= 0)
-        {
-            return false;
-        }
         AddTickets(-1);
-        return true;
     }
 
     public void RegisterAsPremium(string pass)

@@ -9,7 +9,6 @@ using UnityEngine;
 [Serializable]
 public class WorldCountry
 {
-    public string countryName;
     public Sprite map;
     public List<Vector3> levelsPositions = new List<Vector3>();
     public List<Sprite> completedLevelSprites = new List<Sprite>();

@@ -16,9 +16,6 @@ public class WorldTourManager : MonoBehaviour
     public int indexLevelToPlay;
     public int indexCurrentCountry; // the country shown on the map
 
-    const string KEY_COUNTRY = "WT_countryToPlay";
-    const string KEY_LEVEL = "WT_levelToPlay";
-
     private void Awake()
     {
         if (instance != null && instance != this)
@@ -29,9 +26,16 @@ public class WorldTourManager : MonoBehaviour
         instance = this;
         DontDestroyOnLoad(gameObject);
 
-        indexCountryToPlay = PlayerPrefs.GetInt(KEY_COUNTRY, 0);
-        indexLevelToPlay = PlayerPrefs.GetInt(KEY_LEVEL, 0);
-        indexCurrentCountry = Completed ? countries.Count - 1 : indexCountryToPlay;
+        indexCountryToPlay = PlayerPrefs.GetInt("WT_countryToPlay", 0);
+        indexLevelToPlay = PlayerPrefs.GetInt("WT_levelToPlay", 0);
+        if (Completed)
+        {
+            indexCurrentCountry = countries.Count - 1;
+        }
+        else
+        {
+            indexCurrentCountry = indexCountryToPlay;
+        }
         ready = true;
     }
 
@@ -43,39 +47,31 @@ public class WorldTourManager : MonoBehaviour
 
     WorldCountry CurrentCountry
     {
-        get { return GetCountry(indexCurrentCountry); }
+        get { return countries[indexCurrentCountry]; }
     }
 
     public WorldCountry GetCountry(int index)
     {
-        if (index < 0 || index >= countries.Count)
-        {
-            return null;
-        }
         return countries[index];
     }
 
     public CountryOnMenu.COUNTRY_MENU_STATUS GetCOUNTRY_MENU_STATUS(WorldCountry country)
     {
         int index = countries.IndexOf(country);
-        if (index < 0)
-        {
-            return CountryOnMenu.COUNTRY_MENU_STATUS.UNDEFINED;
-        }
         if (index < indexCountryToPlay)
         {
             return CountryOnMenu.COUNTRY_MENU_STATUS.COMPLETED;
         }
-        return index == indexCountryToPlay ? CountryOnMenu.COUNTRY_MENU_STATUS.UNLOCKED : CountryOnMenu.COUNTRY_MENU_STATUS.LOCKED;
+        if (index == indexCountryToPlay)
+        {
+            return CountryOnMenu.COUNTRY_MENU_STATUS.UNLOCKED;
+        }
+        return CountryOnMenu.COUNTRY_MENU_STATUS.LOCKED;
     }
 
     public void Click_County(WorldCountry country)
     {
-        int index = countries.IndexOf(country);
-        if (index >= 0)
-        {
-            indexCurrentCountry = index;
-        }
+        indexCurrentCountry = countries.IndexOf(country);
     }
 
     public bool IsCurrentCountryTheSameAsCountryToPlay()
@@ -97,7 +93,11 @@ public class WorldTourManager : MonoBehaviour
         {
             return LevelOnMap.LevelWorldTourStatus.COMPLETED;
         }
-        return level == indexLevelToPlay ? LevelOnMap.LevelWorldTourStatus.UNLOCKED : LevelOnMap.LevelWorldTourStatus.LOCKED;
+        if (level == indexLevelToPlay)
+        {
+            return LevelOnMap.LevelWorldTourStatus.UNLOCKED;
+        }
+        return LevelOnMap.LevelWorldTourStatus.LOCKED;
     }
 
     /// <summary>
@@ -116,28 +116,19 @@ public class WorldTourManager : MonoBehaviour
             indexLevelToPlay = 0;
             indexCountryToPlay++;
         }
-        PlayerPrefs.SetInt(KEY_COUNTRY, indexCountryToPlay);
-        PlayerPrefs.SetInt(KEY_LEVEL, indexLevelToPlay);
+        PlayerPrefs.SetInt("WT_countryToPlay", indexCountryToPlay);
+        PlayerPrefs.SetInt("WT_levelToPlay", indexLevelToPlay);
     }
 
     /// <summary>The level's local position on the viewed country's map.</summary>
     public Vector3 PositionLevelInMap(int level)
     {
-        WorldCountry country = CurrentCountry;
-        if (country == null || level < 0 || level >= country.LevelsCount)
-        {
-            return Vector3.zero;
-        }
-        return country.levelsPositions[level];
+        return CurrentCountry.levelsPositions[level];
     }
 
     public Sprite GetComplitedLevelSprite(int level)
     {
         WorldCountry country = CurrentCountry;
-        if (country == null || country.completedLevelSprites.Count == 0)
-        {
-            return null;
-        }
         return country.completedLevelSprites[level % country.completedLevelSprites.Count];
     }
 
@@ -146,18 +137,11 @@ public class WorldTourManager : MonoBehaviour
     /// </summary>
     public float GetScrollPositionToGo()
     {
-        WorldCountry country = CurrentCountry;
-        if (country == null || country.LevelsCount < 2)
-        {
-            return 1f;
-        }
-        float position = 1f - (float)indexLevelToPlay / (country.LevelsCount - 1);
-        return position < 0f ? 0f : position;
+        return 1f - (float)indexLevelToPlay / (CurrentCountry.LevelsCount - 1);
     }
 
     public Sprite GetMap()
     {
-        WorldCountry country = CurrentCountry;
-        return country == null ? null : country.map;
+        return CurrentCountry.map;
     }
 }

@@ -26,13 +26,14 @@ public class WorldTourSecondChance : MonoBehaviour
             return;
         }
         timeLeft -= Time.deltaTime;
-        txtCount.text = System.Math.Ceiling(timeLeft < 0 ? 0 : timeLeft).ToString();
         if (timeLeft <= 0)
         {
+            timeLeft = 0;
             counting = false;
             container.SetActive(false);
             GameObject.Find("GameController").SendMessage("GameOver");
         }
+        txtCount.text = System.Math.Ceiling(timeLeft).ToString();
     }
 
     public void ResumeCount()

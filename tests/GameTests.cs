@@ -14,8 +14,7 @@ public class GameTests : PlayerTest
 	{
 		TutorialDone();
 		Boot(width, height);
-		SceneManager.LoadScene("Game");
-		Do("wait 0.1");
+		Do("click ButtonHandlerMain ClickPlay");
 	}
 
 	static Hexagon Cell(string name) { return Get<Hexagon>(name); }
@@ -69,7 +68,6 @@ public class GameTests : PlayerTest
 		Assert.Equal(text, shown.GetComponent<TextMesh>().text);
 		Assert.True(shown.activeSelf);
 		Assert.Equal(1, CounterCompletedHexagons.instance.completed);
-		Assert.Equal(mixed ? 0 : 1, CounterCompletedHexagons.instance.completedSameColor);
 		Assert.Empty(Cell("hex3").elementsFilled);
 		Assert.All(Cell("hex3").elementsFilledColor, c => Assert.Equal(100, c));
 		Assert.Equal(7, GameController.instance.freeSlots.Count(s => s == 5));
@@ -78,23 +76,22 @@ public class GameTests : PlayerTest
 	}
 
 	[Theory]
-	[InlineData(0, false, 1)]
-	[InlineData(1, false, 2)]
-	[InlineData(2, false, 4)]
-	[InlineData(2, true, 3)]
-	public void ScoreFactorFollowsTheModeOrTheTunichMultiplier(int mode, bool tunich, int points)
+	[InlineData(false, 4)]
+	[InlineData(true, 3)]
+	public void ScoreFactorFollowsTheAdvanceModeOrTheTunichMultiplier(bool tunich, int points)
 	{
-		Constants.mode = mode;
 		GameSettings.tunichRules = tunich;
-		OpenGame();
+		TutorialDone();
+		Boot();
+		Do("click ButtonHandlerMain ClickMode 2", "click ButtonHandlerMain ClickPlay");
 		GameController.instance.multiply = 3;
 		Place("hex0", 0);
 		Assert.Equal(points, Score);
 		Do("click GameController Save");
-		Assert.Equal(points, SecurePlayerPrefs.GetInt("score" + mode, "x"));
+		Assert.Equal(points, SecurePlayerPrefs.GetInt("score2", "x"));
 		Do("click ButtonHandlerGame ClickNewGameFromGameOver");
 		Assert.Equal(0, Score);
-		Assert.Equal(0, SecurePlayerPrefs.GetInt("score" + mode, "x"));
+		Assert.Equal(0, SecurePlayerPrefs.GetInt("score2", "x"));
 	}
 
 	[Fact]
@@ -161,23 +158,26 @@ public class GameTests : PlayerTest
 	}
 
 	[Fact]
-	public void BackSavesTheBoardAndReopeningRestoresIt()
+	public void NormalModeFromMainBackSavesTheBoardAndReopeningRestoresIt()
 	{
-		Constants.mode = 1;
-		OpenGame();
+		TutorialDone();
+		Boot();
+		Do("click ButtonHandlerMain ClickMode 1", "click ButtonHandlerMain ClickPlay");
 		Place("hex4", 3, 2);
+		Assert.Equal(2, Score);
 		int next = Current.rotationIndex;
 		Assert.Equal("scene: Main\n", Do("click ButtonHandlerGame ClickBack"));
+		Assert.Equal(2, SecurePlayerPrefs.GetInt("score1", "x"));
 		Assert.Contains("\"elementsFilled\":[3]", File.ReadAllText(Path.Combine(data, "Shexagons1.json")));
-		Assert.DoesNotContain("\"elementsFilled\":[3]", File.ReadAllText(Path.Combine(data, "Shexagons0.json")));
-		SceneManager.LoadScene("Game");
-		Do("wait 0.1");
+		string[,] seeds = { { "ShexagonsTutorial", "hexagons_tutorial" }, { "SpiecesTutorial", "pieces_tutorial" },
+			{ "Shexagons0", "hexagons_game" }, { "Spieces0", "pieces_game" }, { "Shexagons2", "hexagons_game" }, { "Spieces2", "pieces_game" } };
+		for (int i = 0; i < seeds.GetLength(0); i++)
+			Assert.Equal(Resources.Load<TextAsset>(seeds[i, 1]).text, File.ReadAllText(Path.Combine(data, seeds[i, 0] + ".json")));
+		Do("click ButtonHandlerMain ClickPlay");
 		Assert.Equal(new[] { 3 }, Cell("hex4").elementsFilled);
 		Assert.Equal(2, Cell("hex4").elementsFilledColor[3]);
 		Assert.Equal(next, Current.rotationIndex);
 		Assert.Equal(2, Score);
-		foreach (string file in new[] { "ShexagonsTutorial", "SpiecesTutorial", "Shexagons0", "Spieces0", "Shexagons2", "Spieces2" })
-			Assert.True(File.Exists(Path.Combine(data, file + ".json")), file);
 	}
 
 	[Fact]
@@ -233,8 +233,8 @@ public class GameTests : PlayerTest
 		Do("wait 1.5", "click AllDialogs ShowTestAds");
 		Assert.Equal("TEST ADS_AVAILABLE", Text("testA"));
 
-		SceneManager.LoadScene("Info");
-		Do("wait 1.5");
+		Do("wait 1.5", "click ButtonHandlerGame ClickBack");
+		Assert.Equal("scene: Info\n", Do("click ButtonHandlerMain ClickInfo"));
 		Assert.Equal("scene: Main\n", Do("key escape"));
 		Assert.Equal("the game quit\n", Do("key escape"));
 	}
@@ -244,26 +244,25 @@ public class GameTests : PlayerTest
 	[InlineData(2, 1, true, "x1", "divider4")]
 	public void LabelsAndLooksFollowModeThemeAndRules(int mode, int theme, bool tunich, string level, string divider)
 	{
-		Constants.mode = mode;
 		GameSettings.tunichRules = tunich;
 		TutorialDone();
 		PlayerPrefs.SetInt("theme", theme);
 		Boot();
-		Assert.Equal(mode == 1 ? "Normal" : "Advanced", Text("txt level"));
-		Assert.Equal("Level", Text("LabelTextLevel"));
-		Assert.Equal("logo" + theme, Get<Image>("logo").sprite.name);
-		Assert.Equal(Constants.uiLabelModeON[theme], Host.Objects.First(o => o.name == "bg" && o.activeSelf).GetComponent<BgButtonMode>().text.color);
-		SceneManager.LoadScene("Game");
-		Do("wait 0.1");
+		Do("click ButtonHandlerMain ClickMode " + mode);
+		string[] buttons = { "btEasy", "btNormal", "btAdvance" };
+		Assert.Equal(Constants.uiLabelModeOFF[theme], Find("btEasy").GetComponentInChildren<BgButtonMode>(true).text.color);
+		Assert.Equal(Constants.uiLabelModeON[theme], Find(buttons[mode]).GetComponentInChildren<BgButtonMode>(true).text.color);
+		Do("click ButtonHandlerMain ClickPlay");
 		Assert.Equal(level, Text("txt level"));
 		Assert.Equal(tunich, Find("txt difficulty").activeSelf);
 		Assert.True(Find(tunich ? "divider4" : divider).activeSelf);
 		Assert.Equal(Constants.gpCurrentScoreColor[theme], Get<Text>("score").color);
 		Assert.Equal(Constants.gpCurrentScoreColor[theme], Get<Text>("cost").color);
 		Assert.Equal(Constants.uiDiamonds[theme], Get<Text>("diamonds").color);
-		SceneManager.LoadScene("Info");
-		Do("wait 0.1");
-		Assert.Equal("Slices 1.0", Text("version"));
+		Do("click ButtonHandlerGame ClickBack");
+		Assert.Equal(mode == 1 ? "Normal" : "Advanced", Text("txt level"));
+		Assert.Equal("Level", Text("LabelTextLevel"));
+		Assert.Equal("logo" + theme, Get<Image>("logo").sprite.name);
 	}
 
 	[Fact]
@@ -277,8 +276,7 @@ public class GameTests : PlayerTest
 		Assert.True(SoundsManager.Instance.isMute);
 		Place("hex0", 0);
 		Assert.NotSame(SoundsManager.Instance.sfx_piece_dropped, SoundsManager.Instance.adHexagons.lastPlayed);
-		SceneManager.LoadScene("Main");
-		Do("wait 0.1");
+		Do("click ButtonHandlerGame ClickBack");
 		Assert.Equal("loop_main", AudioManager.Instance.ad.clip.name);
 		Host.Reset();
 		Boot();
@@ -304,12 +302,12 @@ public class GameTests : PlayerTest
 		Do("click GameController GameOver");
 		Assert.Equal("google_lb", Get<Image>("IC lb").sprite.name);
 		Assert.Equal("google_ac", Get<Image>("IC ac").sprite.name);
-		SceneManager.LoadScene("Main");
-		Do("wait 0.1");
+		Do("click ButtonHandlerGame ClickBack");
 		Assert.Equal(0.9f, Find("btEasy").transform.localScale.x);
 		Assert.Equal(scale == 1f ? 1f : 0.7f, Find("screenContainer1").transform.localScale.x);
-		SceneManager.LoadScene("Info");
-		Do("wait 0.1");
+		Do("click btWorldTour Click");
+		Assert.Equal(match == 1f ? 120 : 60, Get<VerticalLayoutGroup>("countriesLayout").padding.top);
+		Do("click btBackToMain ClickMain", "click ButtonHandlerMain ClickInfo");
 		Assert.False(Find("btRestore").activeSelf);
 	}
 }

@@ -13,7 +13,7 @@ public class OtherTests : PlayerTest
 	{
 		TutorialDone();
 		Boot();
-		Do("load " + scene);
+		Load(scene);
 	}
 
 	static string Level => Get<LabelTextLevel>("txt level").strings[0];
@@ -59,7 +59,7 @@ public class OtherTests : PlayerTest
 		Open("Main");
 		I2.CoroutineManager.Start(Run());
 		Assert.Equal(new[] { 1 }, steps);
-		Do("load Info");
+		Load("Info");
 		Assert.Equal(new[] { 1, 2 }, steps);
 		Do("wait 1");
 		Assert.Equal(new[] { 1, 2, 3 }, steps);
@@ -87,6 +87,8 @@ public class OtherTests : PlayerTest
 	public void LightFadesAndPitchVaries()
 	{
 		Open("Game");
+		Assert.InRange(Get<Light>("fx").intensity, 0.01f, 0.99f);
+		Do("wait 1");
 		Assert.True(Get<Light>("fx") == null);
 		float pitch = Get<AudioSource>("fx").pitch;
 		Assert.InRange(pitch, 0.9f, 1.1f);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using I2.Loc;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -39,6 +40,13 @@ public abstract class PlayerTest : IDisposable
 	protected void Boot(int width = 1080, int height = 1920)
 	{
 		Shell.Boot(data, width, height);
+	}
+
+	// The editor's scene switch, for a test that starts in a scene.
+	protected static void Load(string scene)
+	{
+		SceneManager.LoadScene(scene);
+		Do("wait 0.1");
 	}
 
 	protected static string Do(params string[] commands)

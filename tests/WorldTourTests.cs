@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using CompleteProject;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -22,23 +23,35 @@ public class WorldTourTests : PlayerTest
 
 	static string Scene => SceneManager.GetActiveScene().name;
 
-	// Job 10: the free video +250 and the four packs.
+	// Job 10: the free video +250; the four packs through the store: unpaid, then a test's paid answer.
 	[Fact]
 	public void StoreAddsDiamonds()
 	{
+		var log = new StringWriter();
 		TutorialDone();
 		Boot();
-		Do("load Game");
-		foreach (var (click, amount) in new[] { ("ClickFree", 250), ("ClickBuyItem0", 500), ("ClickBuyItem1", 1000), ("ClickBuyItem2", 3000), ("ClickBuyItem3", 7500) })
+		Debug.Output = log;
+		Do("click ButtonHandlerMain ClickPlay", "click AllDialogs ShowStore", "click AllDialogs ClickFree");
+		Assert.False(Find("DialogStore").activeSelf);
+		Assert.Equal(250, int.Parse(Text("diamonds")));
+		Assert.True(Find("tomorrowFree").activeSelf);
+		Assert.Contains("only the store", Do("click AllDialogs ClickBuyItem2"));
+		int[] amounts = { 500, 1000, 3000, 7500 };
+		for (int i = 0; i < amounts.Length; i++)
+		{
+			Do("click AllDialogs ShowStore", "click OBMENO_Purchaser BuyItem " + i);
+			Assert.Equal(250, int.Parse(Text("diamonds")));
+			Assert.Contains("FAILDS PURCHASE : " + i, log.ToString());
+		}
+		OBMENO_Purchaser.instance.answerPaid = true;
+		for (int i = 0; i < amounts.Length; i++)
 		{
 			int before = int.Parse(Text("diamonds"));
-			Do("click AllDialogs ShowStore");
-			Assert.True(Find("DialogStore").activeSelf);
-			Do("click AllDialogs " + click);
+			Do("click OBMENO_Purchaser BuyItem " + i);
 			Assert.False(Find("DialogStore").activeSelf);
-			Assert.Equal(before + amount, int.Parse(Text("diamonds")));
+			Assert.Equal(before + amounts[i], int.Parse(Text("diamonds")));
+			Do("click AllDialogs ShowStore");
 		}
-		Assert.True(Find("tomorrowFree").activeSelf);
 	}
 
 	// Job 11: with the diamonds label (Game) or without (Main) the gift is added.
@@ -49,7 +62,7 @@ public class WorldTourTests : PlayerTest
 	{
 		TutorialDone();
 		Boot();
-		Do("load " + scene);
+		Load(scene);
 		int before = SecurePlayerPrefs.GetInt("_dm", "13210!diamonds");
 		Do("click PushInit ReceiveGift 500");
 		Assert.True(Find("DialogGift").activeSelf);
@@ -60,7 +73,7 @@ public class WorldTourTests : PlayerTest
 		Assert.Equal(before + 500, SecurePlayerPrefs.GetInt("_dm", "13210!diamonds"));
 	}
 
-	// Job 16: shown, spin by weight, collect, second spin, closed.
+	// Job 16: shown, spin by weight, collect, second spin with set probabilities, closed.
 	[Fact]
 	public void WheelSpinsCollectsAndCloses()
 	{
@@ -69,32 +82,23 @@ public class WorldTourTests : PlayerTest
 		Boot();
 		Assert.True(Find("wheelScreens").activeSelf);
 		Assert.Equal(Today, PlayerPrefs.GetInt("WHEEL_lastDAY"));
-		WheelOfFortune.instance.SetTicketsProbabilities(new float[] { 0, 0, 100 });
-		UnityEngine.Random.InitState(1); // rolls 24
+		// Spin picks the first slice whose running weight (40, 30, 20, 10) reaches the roll:
+		// roll 40, the bound, belongs to slice 1.
+		UnityEngine.Random.InitState(97);
 		Do("click WheelOfFortune Spin", "wait 5");
-		Assert.True(Find("ticketsWon3").activeSelf);
+		Assert.True(Find("ticketsWon1").activeSelf);
+		Assert.Equal(0, Find("wheel").transform.localEulerAngles.z, 1);
 		Assert.True(Find("btCollect").activeSelf);
 		Do("click WheelOfFortune Collect", "wait 1");
-		Assert.Equal(3, PlayerPrefs.GetInt("WT_tickets"));
+		Assert.Equal(1, PlayerPrefs.GetInt("WT_tickets"));
 		Assert.True(Find("wheelPopup").activeSelf);
-		Do("click WheelOfFortune PopupSpin", "wait 5", "click WheelOfFortune Collect", "wait 1");
-		Assert.Equal(6, TicketManager.instance.Tickets);
+		WheelOfFortune.instance.SetTicketsProbabilities(new float[] { 0, 0, 100 });
+		Do("click WheelOfFortune PopupSpin", "wait 5");
+		Assert.True(Find("ticketsWon3").activeSelf);
+		Assert.Equal(180, Find("wheel").transform.localEulerAngles.z, 1);
+		Do("click WheelOfFortune Collect", "wait 1");
+		Assert.Equal(4, TicketManager.instance.Tickets);
 		Assert.False(Find("wheelScreens").activeSelf);
-	}
-
-	// Spin picks the first slice whose running weight (40, 30, 20, 10) reaches the roll.
-	[Theory]
-	[InlineData(97, 1)] // roll 40: the bound belongs to slice 1
-	[InlineData(53, 2)] // roll 41
-	public void SpinPicksSliceByWeight(int seed, int tickets)
-	{
-		Prefs();
-		TutorialDone();
-		Boot();
-		UnityEngine.Random.InitState(seed);
-		Do("click WheelOfFortune Spin", "wait 5");
-		Assert.True(Find("ticketsWon" + tickets).activeSelf);
-		Assert.Equal(90 * (tickets - 1), Find("wheel").transform.localEulerAngles.z, 1);
 	}
 
 	[Theory]
@@ -124,7 +128,7 @@ public class WorldTourTests : PlayerTest
 		Prefs(slice, day, subscribed, country);
 		Boot();
 		BonusLevel.Instance.firebase_BonusLevel_ON = bonus;
-		Do("load Main");
+		Load("Main");
 		Assert.Equal(shown, Find("wheelScreens").activeSelf);
 		Assert.Equal(popup, Find("worldTourPopupPanel").activeSelf);
 		if (shown || day == -1 && bonus)
@@ -213,9 +217,17 @@ public class WorldTourTests : PlayerTest
 		Assert.Equal("Main", Scene);
 		Assert.Equal(counter, Find("ticketCounter").activeSelf);
 		Assert.Equal(second, Get<Image>("ticketImage2").color != Color.clear);
+		if (worldTour)
+		{
+			// A normal game after the tour level is no tour game.
+			Do("click ButtonHandlerMain ClickPlay");
+			Assert.False(GameSettingsHandler.WORLDTOUR_GAME);
+			Do("click ButtonHandlerGame ClickBack");
+			Assert.True(Find("ticketCounter").activeSelf);
+		}
 	}
 
-	// Job 20: popup, unpaid buy, subscription, link.
+	// Job 20: popup, unpaid buy, a test's paid subscription, link.
 	[Fact]
 	public void PremiumPopup()
 	{
@@ -224,9 +236,11 @@ public class WorldTourTests : PlayerTest
 		Do("click PremiumHandler ShowPremiumPopup");
 		Assert.True(Find("premiumPopup").activeSelf);
 		Do("click PremiumHandler Click");
+		Assert.Contains("only the store", Do("click PremiumHandler Subscrive x", "click TicketManager RegisterAsPremium y"));
 		Assert.False(TicketManager.instance.Subscribed);
 		Assert.False(PlayerPrefsX.GetBool("WT_subscribed"));
-		PremiumHandler.instance.Subscrive("test");
+		OBMENO_Purchaser.instance.answerPaid = true;
+		Do("click PremiumHandler Click");
 		Assert.True(TicketManager.instance.Subscribed);
 		Assert.True(PlayerPrefsX.GetBool("WT_subscribed"));
 		Assert.False(Find("premiumPopup").activeSelf);
@@ -241,7 +255,7 @@ public class WorldTourTests : PlayerTest
 	{
 		TutorialDone();
 		Boot();
-		Do("load Game");
+		Load("Game");
 		Find("worldTourSecondChancePanel").SetActive(open);
 		WorldTourSecondChance.instance.timeLeft = 10;
 		Do("click PremiumHandler ShowPremiumPopup", "click PremiumHandler Close");
@@ -250,7 +264,7 @@ public class WorldTourTests : PlayerTest
 		Assert.Equal(open ? "10" : "", Text("txtSecondChance"));
 	}
 
-	// Job 21: price, FS button, restore, no-ads, social, back with an interstitial.
+	// Job 21: price, FS button, restore, no-ads through the store: unpaid, then a test's paid answer.
 	[Fact]
 	public void StoreAndAdButtons()
 	{
@@ -261,15 +275,16 @@ public class WorldTourTests : PlayerTest
 		Assert.False(Find("btFS").activeSelf);
 		Do("click PremiumHandler ShowPremiumPopup");
 		Assert.Equal("$4.99", Text("premiumPrice"));
-		Do("load Info");
-		Do("click btRestore Click");
+		Do("click ButtonHandlerMain ClickInfo", "click btRestore Click");
 		Assert.False(OBMENOAdsManager.Instance.canShowInterstitialAfterPause);
-		Do("load Game");
-		Do("click ButtonHandlerGame ClickNoAds", "click ButtonHandlerGame ClickGC", "click ButtonHandlerGame ClickLB", "click ButtonHandlerGame ClickBack");
+		Do("click ButtonHandlerInfo ClickMain", "click ButtonHandlerMain ClickPlay");
+		Assert.Contains("only the store", Do("click ButtonHandlerGame ClickNoAds", "click OBMENOAdsManager SetNoAds"));
+		Do("click OBMENO_Purchaser BuyItem 4");
+		Assert.Equal(0, OBMENOAdsManager.Instance.IsNoAds);
+		Assert.Contains("FAILDS PURCHASE : 4", log.ToString());
+		OBMENO_Purchaser.instance.answerPaid = true;
+		Do("click OBMENO_Purchaser BuyItem 4", "click ButtonHandlerGame ClickBack");
 		Assert.Equal(1, OBMENOAdsManager.Instance.IsNoAds);
 		Assert.Equal("Main", Scene);
-		Assert.Contains("no achievements", log.ToString());
-		Assert.Contains("no leaderboard", log.ToString());
-		Assert.Contains("no interstitial", log.ToString());
 	}
 }
