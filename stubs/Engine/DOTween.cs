@@ -7,22 +7,17 @@ namespace DG.Tweening
 {
 	public delegate void TweenCallback();
 
-	public enum Ease
-	{
-		Unset, Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InCubic, OutCubic, InOutCubic,
-		InQuart, OutQuart, InOutQuart, InQuint, OutQuint, InOutQuint, InExpo, OutExpo, InOutExpo, InCirc, OutCirc, InOutCirc,
-		InElastic, OutElastic, InOutElastic, InBack, OutBack, InOutBack, InBounce, OutBounce, InOutBounce
-	}
-	public enum LoopType { Restart, Yoyo, Incremental }
-	public enum RotateMode { Fast, FastBeyond360, WorldAxisAdd, LocalAxisAdd }
+	public enum Ease { OutQuad, OutExpo, InOutBack, OutBounce }
+	public enum LoopType { Restart, Yoyo }
+	public enum RotateMode { LocalAxisAdd }
 
 	public abstract class Tween
 	{
 		internal object target;
 		internal UnityEngine.Object owner;  // dropped once this is destroyed
 		internal GameObject gate;           // iTween: paused while this object is inactive
-		internal string kind;               // iTween: "scale", "move"
-		internal float duration, delay, elapsed;
+		internal string kind;               // iTween: "scale"
+		internal float duration, elapsed;
 		internal int loops = 1;
 		internal LoopType loopType;
 		internal Ease ease = Ease.OutQuad;
@@ -46,13 +41,6 @@ namespace DG.Tweening
 			if (killed) return true;
 			if ((object)owner != null && owner == null) { killed = true; return true; }
 			if (gate != null && !gate.activeInHierarchy) return false;
-			if (delay > 0f)
-			{
-				delay -= dt;
-				if (delay > 0f) return false;
-				dt = -delay;
-				delay = 0f;
-			}
 			if (!begun) { begun = true; Host.Callback(Begin); }
 			elapsed += dt;
 			if (loops >= 0 && (duration <= 0f || elapsed >= duration * loops - 1e-5f))
@@ -64,7 +52,7 @@ namespace DG.Tweening
 			if (duration <= 0f) return false;
 			int loop = (int)(elapsed / duration);
 			float t = elapsed / duration - loop;
-			float p = loopType == LoopType.Yoyo ? (loop % 2 == 0 ? Eval(t) : Eval(1f - t)) : loopType == LoopType.Incremental ? loop + Eval(t) : Eval(t);
+			float p = loopType == LoopType.Yoyo ? (loop % 2 == 0 ? Eval(t) : Eval(1f - t)) : Eval(t);
 			Host.Callback(() => Apply(p));
 			return false;
 		}
@@ -72,7 +60,7 @@ namespace DG.Tweening
 		void Finish()
 		{
 			if (!begun) { begun = true; Host.Callback(Begin); }
-			float p = loops < 0 ? 1f : loopType == LoopType.Yoyo ? (loops % 2 == 1 ? 1f : 0f) : loopType == LoopType.Incremental ? loops : 1f;
+			float p = loops < 0 ? 1f : loopType == LoopType.Yoyo ? (loops % 2 == 1 ? 1f : 0f) : 1f;
 			Host.Callback(() => Apply(p));
 			TweenCallback cb = onComplete;
 			onComplete = null;
@@ -104,11 +92,8 @@ namespace DG.Tweening
 	{
 		internal static float Evaluate(Ease e, float t)
 		{
-			if (e == Ease.Linear) return t;
-			if (e == Ease.Unset) e = Ease.OutQuad;
 			string n = e.ToString();
 			if (n.StartsWith("InOut")) { string f = n.Substring(5); return t < 0.5f ? In(f, 2f * t) / 2f : 1f - In(f, 2f - 2f * t) / 2f; }
-			if (n.StartsWith("In")) return In(n.Substring(2), t);
 			return 1f - In(n.Substring(3), 1f - t);
 		}
 
@@ -116,15 +101,9 @@ namespace DG.Tweening
 		{
 			switch (family)
 			{
-				case "Sine": return 1f - Mathf.Cos(t * Mathf.PI / 2f);
 				case "Quad": return t * t;
-				case "Cubic": return t * t * t;
-				case "Quart": return t * t * t * t;
-				case "Quint": return t * t * t * t * t;
 				case "Expo": return t == 0f ? 0f : Mathf.Pow(2f, 10f * (t - 1f));
-				case "Circ": return 1f - Mathf.Sqrt(1f - t * t);
 				case "Back": return t * t * (2.70158f * t - 1.70158f);
-				case "Elastic": return t == 0f || t == 1f ? t : -Mathf.Pow(2f, 10f * (t - 1f)) * Mathf.Sin((t - 1.075f) * 2f * Mathf.PI / 0.3f);
 				case "Bounce": return 1f - OutBounce(1f - t);
 				default: return t;
 			}
@@ -142,12 +121,6 @@ namespace DG.Tweening
 
 	public static class DOTween
 	{
-		public static int KillAll(bool complete = false)
-		{
-			int n = 0;
-			foreach (Tween t in Host.tweens.ToArray()) if (!t.killed) { t.Kill(complete); n++; }
-			return n;
-		}
 		public static int Kill(object target, bool complete = false)
 		{
 			int n = 0;
@@ -168,7 +141,6 @@ namespace DG.Tweening
 		public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.ease = ease; t.curve = null; return t; }
 		public static T SetLoops<T>(this T t, int loops) where T : Tween { t.loops = loops == 0 ? 1 : loops; return t; }
 		public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.loopType = loopType; return t.SetLoops(loops); }
-		public static T SetDelay<T>(this T t, float delay) where T : Tween { t.delay = delay; return t; }
 		public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
 	}
 
@@ -182,69 +154,25 @@ namespace DG.Tweening
 		{
 			return DOTween.To(t, t, duration, () => t.localScale, v => t.localScale = v, s => endValue, V3);
 		}
-		public static Tweener DOScale(this Transform t, float endValue, float duration)
-		{
-			return t.DOScale(new Vector3(endValue, endValue, endValue), duration);
-		}
 		public static Tweener DOMove(this Transform t, Vector3 endValue, float duration, bool snapping = false)
 		{
 			return DOTween.To(t, t, duration, () => t.position, v => t.position = v, s => endValue, V3);
-		}
-		public static Tweener DOMoveX(this Transform t, float endValue, float duration, bool snapping = false)
-		{
-			return DOTween.To(t, t, duration, () => t.position.x, x => { Vector3 p = t.position; p.x = x; t.position = p; }, s => endValue, F);
 		}
 		public static Tweener DOMoveY(this Transform t, float endValue, float duration, bool snapping = false)
 		{
 			return DOTween.To(t, t, duration, () => t.position.y, y => { Vector3 p = t.position; p.y = y; t.position = p; }, s => endValue, F);
 		}
-		public static Tweener DOLocalMove(this Transform t, Vector3 endValue, float duration, bool snapping = false)
-		{
-			return DOTween.To(t, t, duration, () => t.localPosition, v => t.localPosition = v, s => endValue, V3);
-		}
-		public static Tweener DOLocalMoveY(this Transform t, float endValue, float duration, bool snapping = false)
-		{
-			return DOTween.To(t, t, duration, () => t.localPosition.y, y => t.localPosition.y = y, s => endValue, F);
-		}
 
-		// LocalAxisAdd adds the vector to the local Euler angles; Fast takes the shortest way; FastBeyond360 goes straight.
-		public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+		// LocalAxisAdd adds the vector to the local Euler angles.
+		public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode)
 		{
-			if (mode == RotateMode.LocalAxisAdd) return Rotate(t, duration, () => t.localRotation, q => t.localRotation = q, s => s + endValue);
-			return Rotate(t, duration, () => t.rotation, q => t.rotation = q, s => End(s, endValue, mode));
-		}
-		public static Tweener DOLocalRotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
-		{
-			return Rotate(t, duration, () => t.localRotation, q => t.localRotation = q, s => End(s, endValue, mode));
-		}
-		static Vector3 End(Vector3 s, Vector3 e, RotateMode mode)
-		{
-			if (mode == RotateMode.FastBeyond360) return e;
-			if (mode != RotateMode.Fast) return s + e;
-			return new Vector3(s.x + Mathf.DeltaAngle(s.x, e.x), s.y + Mathf.DeltaAngle(s.y, e.y), s.z + Mathf.DeltaAngle(s.z, e.z));
-		}
-		static Tweener Rotate(Transform t, float duration, Func<Quaternion> get, Action<Quaternion> set, Func<Vector3, Vector3> endFrom)
-		{
-			return DOTween.To(t, t, duration, () => get().eulerAngles, v => set(Quaternion.Euler(v)), endFrom, V3);
+			return DOTween.To(t, t, duration, () => t.localRotation.eulerAngles, v => t.localRotation = Quaternion.Euler(v), s => s + endValue, V3);
 		}
 
 		public static Tweener DOColor(this Image target, Color endValue, float duration)
 		{
 			return DOTween.To(target, target, duration, () => target.color, c => target.color = c, s => endValue, C);
 		}
-		public static Tweener DOColor(this Text target, Color endValue, float duration)
-		{
-			return DOTween.To(target, target, duration, () => target.color, c => target.color = c, s => endValue, C);
-		}
-		public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration)
-		{
-			return DOTween.To(target, target, duration, () => target.color, c => target.color = c, s => endValue, C);
-		}
-		public static Tweener DOFade(this SpriteRenderer target, float endValue, float duration)
-		{
-			return DOTween.To(target, target, duration, () => target.color, c => target.color = c, s => Alpha(s, endValue), C);
-		}
-		static Color Alpha(Color c, float a) { c.a = a; return c; }
 
 		// Kills every tween of this target.
 		public static int DOKill(this Component target, bool complete = false) { return DOTween.Kill(target, complete); }

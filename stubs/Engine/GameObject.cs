@@ -13,7 +13,6 @@ namespace UnityEngine
 		internal Func<GameObject> prefabBuild; // set on a prefab handle only
 		readonly Transform tr;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool live)
 		{

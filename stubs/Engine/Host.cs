@@ -12,8 +12,6 @@ namespace UnityEngine
 	{
 		// Seconds per frame (Time.deltaTime at timeScale 1).
 		public static float Step = 0.02f;
-		// Every Debug.LogError and every exception a script threw, in order.
-		public static readonly List<string> Errors = new List<string>();
 		// Every live GameObject, all scenes and DontDestroyOnLoad, in creation order.
 		public static IReadOnlyList<GameObject> Objects { get { return objects; } }
 
@@ -35,7 +33,6 @@ namespace UnityEngine
 			internal MonoBehaviour owner;
 			internal string method;
 			internal double due;
-			internal float rate;
 		}
 
 		public static void RegisterScene(string name, Action build) { scenes[name] = build; }
@@ -66,7 +63,6 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frameCount++;
-			Time.unscaledDeltaTime = Step;
 			Time.deltaTime = Step * Time.timeScale;
 			time += Time.deltaTime;
 			Input.down.Clear();
@@ -133,8 +129,6 @@ namespace UnityEngine
 			Application.lastURL = null;
 			I2.Loc.LocalizationManager.ResetState();
 			PlayerPrefs.Reload();
-			Errors.Clear();
-			Debug.LastError = null;
 		}
 
 		internal static bool RequestScene(string name)
@@ -278,9 +272,9 @@ namespace UnityEngine
 
 		// ---- Invoke ----
 
-		internal static void AddInvoke(MonoBehaviour mb, string method, float delay, float rate)
+		internal static void AddInvoke(MonoBehaviour mb, string method, float delay)
 		{
-			invokes.Add(new InvokeEntry { owner = mb, method = method, due = time + Math.Max(0f, delay), rate = rate });
+			invokes.Add(new InvokeEntry { owner = mb, method = method, due = time + Math.Max(0f, delay) });
 		}
 
 		static void RunInvokes()
@@ -290,7 +284,7 @@ namespace UnityEngine
 				if (!invokes.Contains(e)) continue;
 				if (e.owner == null) { invokes.Remove(e); continue; }
 				if (time + 1e-6 < e.due) continue;
-				if (e.rate > 0f) e.due += e.rate; else invokes.Remove(e);
+				invokes.Remove(e);
 				MethodInfo m = Methods(e.owner.GetType(), e.method).Find(x => x.GetParameters().Length == 0);
 				if (m == null) Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.method + " couldn't be called.");
 				else Call(e.owner, m, null);
@@ -299,7 +293,7 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string method)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!mb.gameObject.activeInHierarchy)
@@ -307,7 +301,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = mb, method = method, root = routine };
+			Coroutine c = new Coroutine { owner = mb };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Resume(c);

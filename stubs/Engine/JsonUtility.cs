@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.JsonUtility, plus the field copy Instantiate uses: Unity's serializable fields only.
+// Stand-in for UnityEngine.JsonUtility: Unity's serializable fields only.
 #pragma warning disable SYSLIB0050 // the attribute flags Unity's serializer reads
 using System;
 using System.Collections;
@@ -30,16 +30,10 @@ namespace UnityEngine
 			object obj = Activator.CreateInstance(type, true);
 			using (JsonDocument doc = JsonDocument.Parse(json)) return ReadObject(doc.RootElement, obj);
 		}
-		public static void FromJsonOverwrite(string json, object objectToOverwrite)
-		{
-			if (string.IsNullOrEmpty(json)) return;
-			using (JsonDocument doc = JsonDocument.Parse(json)) ReadObject(doc.RootElement, objectToOverwrite);
-		}
 
 		static void WriteObject(Utf8JsonWriter w, object obj)
 		{
 			w.WriteStartObject();
-			if (obj is Quaternion q) obj = q.raw;
 			foreach (FieldInfo f in Serialization.Fields(obj.GetType()))
 			{
 				if (!Serialization.IsSupported(f.FieldType)) continue;
@@ -74,11 +68,6 @@ namespace UnityEngine
 		static object ReadObject(JsonElement e, object obj)
 		{
 			if (e.ValueKind != JsonValueKind.Object) return obj;
-			if (obj is Quaternion q)
-			{
-				q.raw = (Vector3)ReadObject(e, q.raw);
-				return q;
-			}
 			foreach (FieldInfo f in Serialization.Fields(obj.GetType()))
 			{
 				if (!Serialization.IsSupported(f.FieldType) || !e.TryGetProperty(f.Name, out JsonElement v)) continue;
@@ -116,20 +105,18 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<Type, List<FieldInfo>> cache = new Dictionary<Type, List<FieldInfo>>();
 
-		// Public or [SerializeField] instance fields, not [NonSerialized] or readonly, base classes first; engine types: all fields.
+		// Public or [SerializeField] instance fields, not [NonSerialized] or readonly, base classes first.
 		internal static List<FieldInfo> Fields(Type type)
 		{
 			if (cache.TryGetValue(type, out List<FieldInfo> list)) return list;
 			list = new List<FieldInfo>();
-			bool engine = type.Assembly == typeof(Object).Assembly;
-			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component)
-				&& t != typeof(Object) && t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
+			for (Type t = type; t != null && t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
 			{
 				List<FieldInfo> own = new List<FieldInfo>();
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.IsInitOnly) continue;
-					if (f.IsPublic || f.IsDefined(typeof(SerializeField), false) || engine) own.Add(f);
+					if (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) own.Add(f);
 				}
 				list.InsertRange(0, own);
 			}
@@ -154,36 +141,6 @@ namespace UnityEngine
 			if (et != null) return ElementType(et) == null && IsSupported(et);
 			if (typeof(Object).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface || t.IsGenericType || t.IsPointer) return false;
 			return Ser(t) && (t.IsValueType || t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null);
-		}
-
-		// Instantiate's copy: serialized data is deep-copied, references into the cloned tree are remapped.
-		internal static void CopyFields(Component src, Component dst, Dictionary<Object, Object> map)
-		{
-			if (src is Behaviour b) ((Behaviour)dst).enabledField = b.enabledField;
-			foreach (FieldInfo f in Fields(src.GetType()))
-				f.SetValue(dst, Copy(f.GetValue(src), f.FieldType, map));
-		}
-
-		static object Copy(object v, Type t, Dictionary<Object, Object> map)
-		{
-			if (v == null || v is string || t.IsPrimitive || t.IsEnum) return v;
-			if (v is Object o) return map.TryGetValue(o, out Object m) ? m : o;
-			Type et = ElementType(v.GetType());
-			if (et != null)
-			{
-				IList src = (IList)v;
-				IList dst = v is Array ? Array.CreateInstance(et, src.Count) : (IList)Activator.CreateInstance(v.GetType());
-				for (int i = 0; i < src.Count; i++)
-				{
-					object c = Copy(src[i], et, map);
-					if (v is Array) dst[i] = c; else dst.Add(c);
-				}
-				return dst;
-			}
-			if (!Ser(v.GetType()) || v is Delegate || !IsSupported(v.GetType())) return v;
-			object copy = v.GetType().IsValueType ? v : Activator.CreateInstance(v.GetType(), true);
-			foreach (FieldInfo f in Fields(v.GetType())) f.SetValue(copy, Copy(f.GetValue(v), f.FieldType, map));
-			return copy;
 		}
 	}
 }

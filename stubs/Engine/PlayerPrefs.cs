@@ -10,7 +10,6 @@ namespace UnityEngine
 		sealed class Store
 		{
 			public Dictionary<string, int> ints { get; set; } = new Dictionary<string, int>();
-			public Dictionary<string, float> floats { get; set; } = new Dictionary<string, float>();
 			public Dictionary<string, string> strings { get; set; } = new Dictionary<string, string>();
 		}
 
@@ -35,17 +34,13 @@ namespace UnityEngine
 		}
 
 		static void Write() { File.WriteAllText(FilePath, JsonSerializer.Serialize(S)); }
-		static void Remove(string key) { S.ints.Remove(key); S.floats.Remove(key); S.strings.Remove(key); }
+		static void Remove(string key) { S.ints.Remove(key); S.strings.Remove(key); }
 
 		public static int GetInt(string key, int defaultValue = 0) { return S.ints.TryGetValue(key, out int v) ? v : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { return S.floats.TryGetValue(key, out float v) ? v : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { return S.strings.TryGetValue(key, out string v) ? v : defaultValue; }
 		public static void SetInt(string key, int value) { Remove(key); S.ints[key] = value; Write(); }
-		public static void SetFloat(string key, float value) { Remove(key); S.floats[key] = value; Write(); }
 		public static void SetString(string key, string value) { Remove(key); S.strings[key] = value; Write(); }
-		public static bool HasKey(string key) { return S.ints.ContainsKey(key) || S.floats.ContainsKey(key) || S.strings.ContainsKey(key); }
-		public static void DeleteKey(string key) { Remove(key); Write(); }
+		public static bool HasKey(string key) { return S.ints.ContainsKey(key) || S.strings.ContainsKey(key); }
 		public static void DeleteAll() { store = new Store(); Write(); }
-		public static void Save() { Write(); }
 	}
 }

@@ -13,11 +13,10 @@ public static class PlayerPrefsX
 public static class SecurePlayerPrefs
 {
 	public static int GetInt(string key, string password) { return PlayerPrefs.GetInt(key, 0); }
-	public static int GetInt(string key, int defaultValue, string password) { return PlayerPrefs.GetInt(key, defaultValue); }
 	public static void SetInt(string key, int value, string password) { PlayerPrefs.SetInt(key, value); }
 }
 
 namespace GameAnalyticsSDK
 {
-	public enum GAResourceFlowType { Undefined = 0, Source = 1, Sink = 2 }
+	public enum GAResourceFlowType { Source = 1 }
 }

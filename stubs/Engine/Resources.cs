@@ -11,18 +11,17 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
 
 		// TextAsset: <AppContext.BaseDirectory>/Resources/<path>.<any extension>; GameObject: a registered prefab;
 		// other asset types: a blank placeholder named after the path's last part, the same object for the same path.
 		public static Object Load(string path, Type type)
 		{
-			if (type == typeof(GameObject) || type == typeof(Object))
+			if (type == typeof(GameObject))
 			{
-				if (prefabs.TryGetValue(path, out GameObject prefab)) return prefab;
-				if (type == typeof(GameObject)) return null;
+				prefabs.TryGetValue(path, out GameObject prefab);
+				return prefab;
 			}
-			if (type == typeof(TextAsset) || type == typeof(Object))
+			if (type == typeof(TextAsset))
 				return LoadText(path);
 			if (typeof(Component).IsAssignableFrom(type) || type.IsAbstract) return null;
 			string key = type.FullName + ":" + path;
@@ -50,7 +49,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		readonly string content;
-		public TextAsset() : this("") { }
 		public TextAsset(string text) { content = text; }
 		public string text { get { return content; } }
 		public override string ToString() { return content; }

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's Time, Debug, Screen, Application and Input (values set by Host; Debug writes to a TextWriter).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -8,9 +9,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float time { get { return (float)Host.time; } }
 		public static float timeScale { get; set; } = 1f;
 	}
 
@@ -18,17 +16,10 @@ namespace UnityEngine
 	{
 		// Where every message goes; Console.Error unless the host sets it.
 		public static TextWriter Output = Console.Error;
-		public static string LastError;
 
 		public static void Log(object message) { Write("", message); }
-		public static void LogFormat(string format, params object[] args) { Write("", string.Format(format, args)); }
 		public static void LogWarning(object message) { Write("Warning: ", message); }
-		public static void LogError(object message)
-		{
-			LastError = message?.ToString() ?? "Null";
-			Host.Errors.Add(LastError);
-			Write("Error: ", LastError);
-		}
+		public static void LogError(object message) { Write("Error: ", message); }
 		public static void LogException(Exception e) { LogError(e.GetType().FullName + ": " + e.Message + "\n" + e.StackTrace); }
 
 		static void Write(string prefix, object message)
@@ -55,12 +46,26 @@ namespace UnityEngine
 		public static bool isPlaying = true;
 		public static string productName = "Slices";
 		public static string version = "1.0";
-		public static SystemLanguage systemLanguage = SystemLanguage.English;
+		public static SystemLanguage systemLanguage = Language(CultureInfo.CurrentUICulture);
 		public static bool quitRequested;
 		public static string lastURL;
 
 		public static void Quit() { quitRequested = true; }
 		public static void OpenURL(string url) { lastURL = url; Debug.Log("OpenURL " + url); }
+
+		// The process's UI language, as Unity reads the system's; the invariant culture (LANG=C) counts as English.
+		static SystemLanguage Language(CultureInfo culture)
+		{
+			switch (culture.TwoLetterISOLanguageName)
+			{
+				case "en":
+				case "iv": return SystemLanguage.English;
+				case "fr": return SystemLanguage.French;
+				case "ru": return SystemLanguage.Russian;
+				case "es": return SystemLanguage.Spanish;
+				default: return SystemLanguage.Unknown;
+			}
+		}
 	}
 
 	// The host presses a key for one frame (Host.PressKey).
@@ -70,6 +75,5 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> next = new HashSet<KeyCode>();
 		public static bool multiTouchEnabled = true;
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-		public static bool GetKey(KeyCode key) { return down.Contains(key); }
 	}
 }

@@ -18,27 +18,11 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return parentField; }
-			set { SetParent(value, true); }
 		}
 		public Transform root { get { Transform t = this; while (t.parentField != null) t = t.parentField; return t; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
-		// Direct child by name; "a/b" walks down.
-		public Transform Find(string n)
-		{
-			Transform t = this;
-			foreach (string part in n.Split('/'))
-			{
-				Transform next = null;
-				foreach (Transform c in t.children) if (c.gameObject.name == part) { next = c; break; }
-				if (next == null) return null;
-				t = next;
-			}
-			return t;
-		}
-
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (p == parentField) return;
@@ -81,12 +65,10 @@ namespace UnityEngine
 		public Vector3 eulerAngles
 		{
 			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
 		}
 		public Vector3 localEulerAngles
 		{
 			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
 		}
 
 		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
@@ -94,8 +76,5 @@ namespace UnityEngine
 			if (relativeTo == Space.Self) localRotation = Quaternion.Euler(localRotation.raw + eulers);
 			else rotation = Quaternion.Euler(rotation.raw + eulers);
 		}
-		public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) { Rotate(new Vector3(x, y, z), relativeTo); }
-
-		public void Translate(Vector3 translation, Space relativeTo = Space.Self) { position += translation; }
 	}
 }

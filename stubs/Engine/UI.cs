@@ -20,10 +20,7 @@ namespace UnityEngine.UI
 		public int fontSize = 14;
 	}
 
-	public class Button : Behaviour
-	{
-		public bool interactable = true;
-	}
+	public class Button : Behaviour { }
 
 	public class Scrollbar : Behaviour
 	{
@@ -34,7 +31,6 @@ namespace UnityEngine.UI
 	public class ScrollRect : Behaviour
 	{
 		public Transform content;
-		public float verticalNormalizedPosition, horizontalNormalizedPosition;
 	}
 
 	public class CanvasScaler : Behaviour
@@ -45,7 +41,7 @@ namespace UnityEngine.UI
 	[System.Serializable]
 	public class RectOffset
 	{
-		public int left, right, top, bottom;
+		public int top;
 	}
 
 	public class VerticalLayoutGroup : Behaviour
