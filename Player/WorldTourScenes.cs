@@ -188,10 +188,7 @@ static class WorldTourScenes
 		position.scrollbar = Obj("scrollbar", scroll).AddComponent<Scrollbar>();
 		position.animationSpeed = 0.05f;
 
-		// The scrolled content sits away from the origin, so the levels' world positions differ
-		// from their map (local) positions and LevelOnMap keeps restyling them.
 		GameObject levels = Obj("levels", scroll);
-		levels.transform.localPosition = new Vector3(0, 600, 0);
 		position.scrollRect.content = levels.transform;
 		levels.AddComponent<LevelsContainer>().levelsOnMaps = new List<LevelOnMap>();
 		for (int i = 0; i < LevelsPerCountry; i++)

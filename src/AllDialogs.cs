@@ -141,6 +141,10 @@ public class AllDialogs : MonoBehaviour {
             {
                 return;
             }else
+            if (dialogs[8].activeSelf || dialogs[9].activeSelf)
+            {
+                ClickClose();
+            }else
             {
                 if (SceneManager.GetActiveScene().name == "Main")
                 {

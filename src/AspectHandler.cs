@@ -53,7 +53,6 @@ public class AspectHandler : MonoBehaviour {
 
     private void ChooseSceneToLaunch()
     {
-        SceneManager.LoadScene("Game");
         if (PlayerPrefs.GetInt("madeTutorialAtStart", 0) == 0)
         {
             SceneManager.LoadScene("Game");

@@ -277,6 +277,7 @@ public class Hexagon : MonoBehaviour
 		for(int i=0;i<elementsFilledColor.Count;i++)
 		{
 			if (elementsFilledColor[i] != prevC) {
+				prevC = elementsFilledColor[i];
 				mCount++;
 				if (mCount > 2)
 					return false;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 
@@ -41,11 +42,11 @@ public class JSONPositionCreator : MonoBehaviour
         for (int i = 0; i < pos.Count; i++)
         {
             myData += "[";
-            myData += pos[i].localPosition.x.ToString();
+            myData += pos[i].localPosition.x.ToString(CultureInfo.InvariantCulture);
             myData += ",";
-            myData += pos[i].localPosition.y.ToString();
+            myData += pos[i].localPosition.y.ToString(CultureInfo.InvariantCulture);
             myData += ",";
-            myData += pos[i].localPosition.z.ToString();
+            myData += pos[i].localPosition.z.ToString(CultureInfo.InvariantCulture);
             myData += "]";
 
             // No comma after the last entry keeps the array valid JSON.

@@ -91,7 +91,8 @@ public class LevelOnMap : MonoBehaviour {
         }
         else
         {
-            currentStatus = LevelWorldTourStatus.UNDEFINED;
+            currentStatus = CheckLevelStatus();
+            SetImageButton();
         }
     }
 

@@ -217,14 +217,11 @@ public class WheelOfFortune : MonoBehaviour
             if(BonusLevel.Instance.firebase_BonusLevel_ON.Equals(true)) //NEW BONUS LEVEL
                 {
                     int lastDayWheel = PlayerPrefs.GetInt("WHEEL_lastDAY", -1);
-                    // The first ever open under the bonus flag only records today and returns
-                    // without activating the screen.
                     if(lastDayWheel == -1) //if is not played  open wheel and skip the other checks
                         {
                             lastDayWheel = DateTime.Today.DayOfYear;
                             toShow = true;//make sure that is true
                             PlayerPrefs.SetInt( "WHEEL_lastDAY", lastDayWheel);
-                            return;
                         }
 
                     if (toShow.Equals(false))//the user already seen or is looged 
@@ -321,10 +318,6 @@ public class WheelOfFortune : MonoBehaviour
     {
         numOfSpin++;
         btSpin.SetActive(false);
-        if(autoCollect == false)
-        {
-            btCollect.SetActive(true);
-        }
         wheel.transform.localRotation = Quaternion.Euler(0,0,0);
 
         TicketsPositions tickets = new TicketsPositions();
@@ -438,6 +431,10 @@ public class WheelOfFortune : MonoBehaviour
         if(autoCollect == true)
         {
             Collect();
+        }
+        else
+        {
+            btCollect.SetActive(true);
         }
     }
 

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using EpicToonFX;
@@ -67,7 +68,7 @@ public class OtherTests : PlayerTest
 
 	// Job 24.
 	[Theory]
-	[InlineData(new float[] { 1, 2, 3, -4, 0, 5 }, "{\"positions\":[[1,2,3],[-4,0,5]]}")]
+	[InlineData(new float[] { 1.5f, 2, 3, -4, 0, 5 }, "{\"positions\":[[1.5,2,3],[-4,0,5]]}")]
 	[InlineData(new float[0], "{\"positions\":[]}")]
 	public void SaveJsonWritesPositions(float[] xyz, string json)
 	{
@@ -78,7 +79,11 @@ public class OtherTests : PlayerTest
 			t.localPosition = new Vector3(xyz[i], xyz[i + 1], xyz[i + 2]);
 			list.Add(t);
 		}
+		// A device whose culture writes a decimal comma still writes JSON numbers.
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
 		JSONPositionCreator.SaveJson("positions", list);
+		CultureInfo.CurrentCulture = culture;
 		Assert.Equal(json, File.ReadAllText(Path.Combine(data, "positions.txt")));
 	}
 

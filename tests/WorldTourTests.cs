@@ -85,7 +85,9 @@ public class WorldTourTests : PlayerTest
 		// Spin picks the first slice whose running weight (40, 30, 20, 10) reaches the roll:
 		// roll 40, the bound, belongs to slice 1.
 		UnityEngine.Random.InitState(97);
-		Do("click WheelOfFortune Spin", "wait 5");
+		Do("click WheelOfFortune Spin", "wait 1");
+		Assert.False(Find("btCollect").activeSelf);
+		Do("wait 4");
 		Assert.True(Find("ticketsWon1").activeSelf);
 		Assert.Equal(0, Find("wheel").transform.localEulerAngles.z, 1);
 		Assert.True(Find("btCollect").activeSelf);
@@ -116,7 +118,7 @@ public class WorldTourTests : PlayerTest
 
 	// The bonus flag is set before Main opens (the boot stops in the tutorial's Game).
 	[Theory]
-	[InlineData(true, 0, -1, false, 0, false, false)] // bonus, first time: only today is kept
+	[InlineData(true, 0, -1, false, 0, true, false)] // bonus, first time
 	[InlineData(true, 0, 1, false, 0, true, false)] // bonus skips the level-1 rule
 	[InlineData(false, 0, 1, false, 0, false, true)] // level 1
 	[InlineData(false, 1, -1, false, 0, false, true)] // never opened
@@ -131,7 +133,7 @@ public class WorldTourTests : PlayerTest
 		Load("Main");
 		Assert.Equal(shown, Find("wheelScreens").activeSelf);
 		Assert.Equal(popup, Find("worldTourPopupPanel").activeSelf);
-		if (shown || day == -1 && bonus)
+		if (shown)
 			Assert.Equal(Today, PlayerPrefs.GetInt("WHEEL_lastDAY"));
 	}
 
