@@ -73,7 +73,7 @@ public class AspectHandler : MonoBehaviour {
         if (this.aspect != string.Empty)
             return this.aspect;
 
-         float screenAspect = (float)Screen.width / (float)Screen.height;
+         float screenAspect = (float)Screen.width / Screen.height;
 
 
         float Aspect_16_9 = 0.5625f;

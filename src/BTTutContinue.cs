@@ -19,7 +19,7 @@ public class BTTutContinue : MonoBehaviour
         GetComponent<Button>().enabled = false;
         gameObject.transform.localScale = Vector3.zero;
 
-        GetComponentInChildren<Text>().text = (string)ok;
+        GetComponentInChildren<Text>().text = ok;
     }
 
     public void Appear()
@@ -30,7 +30,7 @@ public class BTTutContinue : MonoBehaviour
         
         if (index > 0)
         {
-            GetComponentInChildren<Text>().text = (string)playTXT;
+            GetComponentInChildren<Text>().text = playTXT;
         }
 
         iTween.ScaleTo(gameObject, Vector3.one, 0.3f);

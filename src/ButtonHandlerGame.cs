@@ -31,7 +31,7 @@ public class ButtonHandlerGame : MonoBehaviour
     }
     private void ClickNewGameFromGameOver()
     {
-        GameObject.Find("GameController").gameObject.SendMessage("NewGame");
+        GameObject.Find("GameController").SendMessage("NewGame");
     }
     private void ClickPause()
     {
@@ -52,11 +52,11 @@ public class ButtonHandlerGame : MonoBehaviour
 
     private void ClickGC()
     {
-        SocialManager.Instance.GetComponent<SocialManager>().ShowAchievement();
+        SocialManager.Instance.ShowAchievement();
     }
     private void ClickLB()
     {
-        SocialManager.Instance.GetComponent<SocialManager>().ShowLeaderBoard();
+        SocialManager.Instance.ShowLeaderBoard();
     }
 
     private void ClickStore()

@@ -18,7 +18,7 @@ public class CanvasMatchWHHandler : MonoBehaviour
     {
         var canvScaler = GetComponent<CanvasScaler>();
         // Computed once at start; later resolution or orientation changes are not reapplied.
-        aspectRatio = (float)Screen.width / (float)Screen.height;
+        aspectRatio = (float)Screen.width / Screen.height;
 
         // The iPhone X check wins over iPad; each applies only when its flag is set, and anything
         // else gets value_default.

@@ -13,7 +13,7 @@ public static class GameSettingsHandler {
 	/// </summary>
 	public static bool isIphoneX()
 	{
-		float aspect = (float)Screen.width / (float)Screen.height;
+		float aspect = (float)Screen.width / Screen.height;
 		return Mathf.Abs (aspect - 375.0f / 812f) < 0.01f;
 	}
 }

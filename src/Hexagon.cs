@@ -54,7 +54,7 @@ public class Hexagon : MonoBehaviour
 		SelectorNeutral ();
 
 		//particles
-		if(AspectHandler.instance.GetComponent<AspectHandler>().GetRatio()=="3:4")
+		if(AspectHandler.instance.GetRatio()=="3:4")
 		{
 			ps.gameObject.transform.localScale = new Vector3(.8f,.8f,.8f);
 		}

@@ -12,7 +12,7 @@ public class HexagonsConatiner : MonoBehaviour {
 	
 
 		// On 3:4 the board is shrunk to 80%, matching the cell particle scale.
-		if (AspectHandler.instance.GetComponent<AspectHandler> ().GetRatio () == "3:4")
+		if (AspectHandler.instance.GetRatio () == "3:4")
 		{
 			transform.localScale = new Vector3 (0.8f, 0.8f, 0.8f);
 		} 
@@ -27,19 +27,19 @@ public class HexagonsConatiner : MonoBehaviour {
 	/// </summary>
 	void SetPositionAtStart()
 	{
-		if (AspectHandler.instance.GetComponent<AspectHandler> ().GetRatio () == "9:16") {
+		if (AspectHandler.instance.GetRatio () == "9:16") {
 			transform.position = new Vector3 (0f, 5.0f, 0f);
 		}
-		else if (AspectHandler.instance.GetComponent<AspectHandler> ().GetRatio () == "10:16") {
+		else if (AspectHandler.instance.GetRatio () == "10:16") {
 			transform.position = new Vector3 (0f, 5.0f, 0f);
 		}
-		else if (AspectHandler.instance.GetComponent<AspectHandler> ().GetRatio () == "3:4") {
+		else if (AspectHandler.instance.GetRatio () == "3:4") {
 			transform.position = new Vector3 (0f, 0f, 0f);
 		}
-		else if (AspectHandler.instance.GetComponent<AspectHandler> ().GetRatio () == "2:3") {
+		else if (AspectHandler.instance.GetRatio () == "2:3") {
 			transform.position = new Vector3 (0f, 10f, 0f);
 		} 
-		else if (AspectHandler.instance.GetComponent<AspectHandler> ().GetRatio () == "3:5") {
+		else if (AspectHandler.instance.GetRatio () == "3:5") {
 			transform.position = new Vector3 (0f, 5f, 0f);
 		} 
 

@@ -22,7 +22,7 @@ public class RemoveSpaceIfNotIphoneX : MonoBehaviour
     {
         // Matches only when width/height is within 0.01 of 375/812 (about 0.462), so portrait
         // only.
-        float aspect = (float)Screen.width / (float)Screen.height;
+        float aspect = (float)Screen.width / Screen.height;
         float iphoneXValue = 375.0f / 812f;
         float a = Mathf.Abs(aspect - iphoneXValue);
         if (a < 0.01f)

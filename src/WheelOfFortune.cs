@@ -69,7 +69,7 @@ public class WheelOfFortune : MonoBehaviour
     /// </summary>
     bool isIpad()//to check if the ipad is the device
     {
-        float aspectRatio = (float)Screen.height / (float)Screen.width;
+        float aspectRatio = (float)Screen.height / Screen.width;
         float target = 4.0f / 3.0f;
         if (Mathf.Abs(aspectRatio - target) <= 0.01f) {
             return true;
