@@ -448,8 +448,8 @@ public class AllDialogs : MonoBehaviour {
         }else
         {
            
-            int diandiamonds = currentGift + SecurePlayerPrefs.GetInt("_dm", "13210!diamonds");
-            SecurePlayerPrefs.SetInt("_dm", diandiamonds, "13210!diamonds");
+            int diamonds = currentGift + SecurePlayerPrefs.GetInt("_dm", "13210!diamonds");
+            SecurePlayerPrefs.SetInt("_dm", diamonds, "13210!diamonds");
             currentGift = 0;
         }
         

@@ -27,14 +27,11 @@ public class JSONPositionCreator : MonoBehaviour
         // CreateText overwrites any existing file at that path.
         StreamWriter sr = File.CreateText(path);
 
-        var quote = '\u0022';
-        var quoteString = quote.ToString();
-
         var myData = "{";
 
-        myData += quoteString;
+        myData += "\"";
         myData += "positions";
-        myData += quoteString;
+        myData += "\"";
         myData += ":";
 
         myData += "[";

@@ -60,9 +60,7 @@ public class SaveData{
     }
     private static HexagonContainer LoadHexagons(string path)
     {
-        string str = File.ReadAllText(path);
-        HexagonContainer data = JsonUtility.FromJson<HexagonContainer>(str);
-        return data;
+        return JsonUtility.FromJson<HexagonContainer>(File.ReadAllText(path));
     }
     private static void SaveHexagons(string path, HexagonContainer hexagons)
     {
@@ -86,9 +84,7 @@ public class SaveData{
     }
     private static PieceContainer LoadPieces(string path)
     {
-        string str = File.ReadAllText(path);
-        PieceContainer data = JsonUtility.FromJson<PieceContainer>(str);
-        return data;
+        return JsonUtility.FromJson<PieceContainer>(File.ReadAllText(path));
     }
     private static void SavePieces(string path, PieceContainer pieces)
     {
