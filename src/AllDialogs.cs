@@ -532,7 +532,7 @@ public class AllDialogs : MonoBehaviour {
         Timer.Instance.SendMessage("SetTimeNextVideo");
         ClickClose();
         GameObject.Find("diamonds").SendMessage("AddDiamonds", freeDiamonds);
-        OBMENO_Analytics.Instance.ResourcesEvent_RewardedDiamonds(GameAnalyticsSDK.GAResourceFlowType.Source,Constants.GA_diamonds, 250, Constants.GA_reward,"videoAd");
+        OBMENO_Analytics.Instance.ResourcesEvent_RewardedDiamonds(GameAnalyticsSDK.GAResourceFlowType.Source,Constants.GA_diamonds, freeDiamonds, Constants.GA_reward,"videoAd");
     }
 
     private void ClickBuyItem0()

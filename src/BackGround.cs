@@ -26,7 +26,7 @@ public class BackGround : MonoBehaviour {
                 }
                 return;
             }
-            else if (Constants.mode == 0)
+            else if (Constants.mode == (int)Constants.gameMode.EASY)
             {
                 for (int i = 0; i < temporary.Count; i++)
                 {
@@ -36,7 +36,7 @@ public class BackGround : MonoBehaviour {
                     }
                 }
             }
-            else if (Constants.mode == 1)
+            else if (Constants.mode == (int)Constants.gameMode.NORMAL)
             {
                 for (int i = 0; i < temporary.Count; i++)
                 {

@@ -78,10 +78,10 @@ public class JsonHandler : MonoBehaviour {
 	{
 		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Game")
 		{
-			if (Constants.mode == 0) {
+			if (Constants.mode == (int)Constants.gameMode.EASY) {
 				return dataPathHexagons0;
 			} else {
-				if (Constants.mode == 1) {
+				if (Constants.mode == (int)Constants.gameMode.NORMAL) {
 					return dataPathHexagons1;
 				} else {
 					return dataPathHexagons2;
@@ -96,10 +96,10 @@ public class JsonHandler : MonoBehaviour {
 	{
 		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "Game")
 		{
-			if (Constants.mode == 0) {
+			if (Constants.mode == (int)Constants.gameMode.EASY) {
 				return dataPathPieces0;
 			} else {
-				if (Constants.mode == 1) {
+				if (Constants.mode == (int)Constants.gameMode.NORMAL) {
 					return dataPathPieces1;
 				} else {
 					return dataPathPieces2;
