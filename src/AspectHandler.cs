@@ -76,23 +76,23 @@ public class AspectHandler : MonoBehaviour {
          float screenAspect = (float)Screen.width / Screen.height;
 
 
-        float Aspect_16_9 = 0.5625f;
-        float Asect_16_10 = 0.625f;
-        float Aspect_4_3 = 0.75f;
+        float Aspect_9_16 = 0.5625f;
+        float Aspect_10_16 = 0.625f;
+        float Aspect_3_4 = 0.75f;
         float Aspect_2_3 = 0.6666667f;
-        float Aspect_10_16 = 0.6f;
+        float Aspect_3_5 = 0.6f;
 
-       if(Mathf.Abs(screenAspect - Aspect_16_9)<0.01f)
+       if(Mathf.Abs(screenAspect - Aspect_9_16)<0.01f)
         {
             this.aspect = "9:16";
             return this.aspect;
         }else
-        if(Mathf.Abs(screenAspect - Asect_16_10) < 0.01f)
+        if(Mathf.Abs(screenAspect - Aspect_10_16) < 0.01f)
         {
             this.aspect = "10:16";
             return this.aspect;
         }else
-        if(Mathf.Abs(screenAspect - Aspect_4_3) < 0.01f)
+        if(Mathf.Abs(screenAspect - Aspect_3_4) < 0.01f)
         {
             this.aspect = "3:4";
             return this.aspect;
@@ -102,7 +102,7 @@ public class AspectHandler : MonoBehaviour {
             this.aspect = "2:3";
             return this.aspect;
         }else
-        if(Mathf.Abs(screenAspect - Aspect_10_16) < 0.01f)
+        if(Mathf.Abs(screenAspect - Aspect_3_5) < 0.01f)
         {
             this.aspect = "3:5";
             return this.aspect;

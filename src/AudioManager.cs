@@ -7,7 +7,7 @@ public class AudioManager : MonoBehaviour {
 
     public static AudioManager Instance;
 
-    private AudioListener audioLinstener;
+    private AudioListener audioListener;
 
     public AudioSource ad;
     private AudioClip[] musics;

@@ -70,8 +70,8 @@ public class WheelOfFortune : MonoBehaviour
     bool isIpad()//to check if the ipad is the device
     {
         float aspectRatio = (float)Screen.height / Screen.width;
-        float target = 4.0f / 3.0f;
-        if (Mathf.Abs(aspectRatio - target) <= 0.01f) {
+        float ipadAspect = 4.0f / 3.0f;
+        if (Mathf.Abs(aspectRatio - ipadAspect) <= 0.01f) {
             return true;
         }
 
