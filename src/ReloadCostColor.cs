@@ -9,11 +9,6 @@ public class ReloadCostColor : MonoBehaviour {
     public LocalizedString free;
     public GameObject gameController;
 
-    public ReloadCostColor()
-    {
-
-    }
-
     void Awake()
     {
         gameController = GameObject.Find("GameController");

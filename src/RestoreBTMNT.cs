@@ -1,10 +1,6 @@
 using UnityEngine;
 
 public class RestoreBTMNT : MonoBehaviour {
-    public RestoreBTMNT()
-    {
-
-    }
     /// <summary>
     /// Called from a button; it stops an interstitial from showing after the pause.
     /// </summary>

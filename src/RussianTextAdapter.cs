@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class RussianTextAdapter : MonoBehaviour {
-    public RussianTextAdapter()
-    {
-
-    }
     void Awake()
     {
         // Components without a Text are left alone, since only a Text font is swapped.

@@ -10,10 +10,6 @@ public class Score : MonoBehaviour {
     private int score;
     public Font font;
     private GameObject gameController;
-    public Score()
-    {
-       
-    }
 	// Use this for initialization
 	void Awake () {
         text = GetComponent<Text>();

@@ -8,10 +8,6 @@ using UnityEngine.UI;
 public class Second : MonoBehaviour {
 
     public Image im;
-    public Second()
-    {
-        
-    }
     void Awake () {
 
 

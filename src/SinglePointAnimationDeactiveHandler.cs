@@ -6,10 +6,6 @@ using UnityEngine.UI;
 public class SinglePointAnimationDeactiveHandler : MonoBehaviour {
 
     GameObject gameController;
-    public SinglePointAnimationDeactiveHandler()
-    {
-
-    }
     void OnEnable()
     {
         // Only an object named exactly "pt" shows +5; any other name shows +10.
