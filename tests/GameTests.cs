@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 1–9 and 12–15: the Game scene, its dialogs, labels, audio, screens and the start.
+/// The Game scene, its dialogs, labels, audio, screens and the start.
 /// </summary>
 public class GameTests : PlayerTest
 {

@@ -19,7 +19,7 @@ public class OtherTests : PlayerTest
 
 	static string Level => Get<LabelTextLevel>("txt level").strings[0];
 
-	// Job 22: dfSetLanguage through SimpleButton, tk2dChangeLanguage, ScriptLocalization.
+	// dfSetLanguage through SimpleButton, tk2dChangeLanguage, ScriptLocalization.
 	[Fact]
 	public void LanguageButtonsChangeTexts()
 	{
@@ -44,7 +44,7 @@ public class OtherTests : PlayerTest
 		Assert.Equal("Level", Level);
 	}
 
-	// Job 23: the coroutine runs to its end, across a scene load.
+	// The coroutine runs to its end, across a scene load.
 	[Fact]
 	public void CoroutineManagerRunsToEnd()
 	{
@@ -66,7 +66,7 @@ public class OtherTests : PlayerTest
 		Assert.Equal(new[] { 1, 2, 3 }, steps);
 	}
 
-	// Job 24.
+	// JSONPositionCreator writes the positions as JSON.
 	[Theory]
 	[InlineData(new float[] { 1.5f, 2, 3, -4, 0, 5 }, "{\"positions\":[[1.5,2,3],[-4,0,5]]}")]
 	[InlineData(new float[0], "{\"positions\":[]}")]
@@ -87,7 +87,7 @@ public class OtherTests : PlayerTest
 		Assert.Equal(json, File.ReadAllText(Path.Combine(data, "positions.txt")));
 	}
 
-	// Job 25: the light fades out and goes, the pitch varies within ±10%.
+	// The light fades out and goes, the pitch varies within ±10%.
 	[Fact]
 	public void LightFadesAndPitchVaries()
 	{
@@ -112,7 +112,7 @@ public class OtherTests : PlayerTest
 		Assert.Equal(90f, Find("fx").transform.eulerAngles.z, 2);
 	}
 
-	// Job 26: Bomb's pulse, the point texts and their hiding.
+	// Bomb's pulse, the point texts and their hiding.
 	[Fact]
 	public void PointsAndBombAnimationEvents()
 	{

@@ -23,7 +23,7 @@ public class WorldTourTests : PlayerTest
 
 	static string Scene => SceneManager.GetActiveScene().name;
 
-	// Job 10: the free video +250; the four packs through the store: unpaid, then a test's paid answer.
+	// The free video +250; the four packs through the store: unpaid, then a test's paid answer.
 	[Fact]
 	public void StoreAddsDiamonds()
 	{
@@ -54,7 +54,7 @@ public class WorldTourTests : PlayerTest
 		}
 	}
 
-	// Job 11: with the diamonds label (Game) or without (Main) the gift is added.
+	// The gift: with the diamonds label (Game) or without (Main) the gift is added.
 	[Theory]
 	[InlineData("Main")]
 	[InlineData("Game")]
@@ -73,7 +73,7 @@ public class WorldTourTests : PlayerTest
 		Assert.Equal(before + 500, SecurePlayerPrefs.GetInt("_dm", "13210!diamonds"));
 	}
 
-	// Job 16: shown, spin by weight, collect, second spin with set probabilities, closed.
+	// The wheel: shown, spin by weight, collect, second spin with set probabilities, closed.
 	[Fact]
 	public void WheelSpinsCollectsAndCloses()
 	{
@@ -137,7 +137,7 @@ public class WorldTourTests : PlayerTest
 			Assert.Equal(Today, PlayerPrefs.GetInt("WHEEL_lastDAY"));
 	}
 
-	// Job 17: each country by status, and its click.
+	// The world tour menu: each country by status, and its click.
 	[Theory]
 	[InlineData(0, CountryOnMenu.COUNTRY_MENU_STATUS.COMPLETED, "CountryMap")]
 	[InlineData(1, CountryOnMenu.COUNTRY_MENU_STATUS.UNLOCKED, "CountryMap")]
@@ -161,7 +161,7 @@ public class WorldTourTests : PlayerTest
 			Assert.Equal(i, WorldTourManager.instance.indexCurrentCountry);
 	}
 
-	// Job 18: map, levels by status, scroll to the level to play.
+	// The country map: levels by status, scroll to the level to play.
 	[Fact]
 	public void CountryMapShowsLevels()
 	{
@@ -203,7 +203,7 @@ public class WorldTourTests : PlayerTest
 			Assert.Equal(timer, Find("timerPanel").activeSelf);
 	}
 
-	// Job 19: the ticket counter on Main, and the second ticket hidden when one is left.
+	// The ticket counter on Main, and the second ticket hidden when one is left.
 	[Theory]
 	[InlineData(1, false, false, true, false)]
 	[InlineData(2, false, false, true, true)]
@@ -229,7 +229,7 @@ public class WorldTourTests : PlayerTest
 		}
 	}
 
-	// Job 20: popup, unpaid buy, a test's paid subscription, link.
+	// The premium popup: unpaid buy, a test's paid subscription, link.
 	[Fact]
 	public void PremiumPopup()
 	{
@@ -266,7 +266,7 @@ public class WorldTourTests : PlayerTest
 		Assert.Equal(open ? "10" : "", Text("txtSecondChance"));
 	}
 
-	// Job 21: price, FS button, restore, no-ads through the store: unpaid, then a test's paid answer.
+	// The store's price, FS button, restore, no-ads through the store: unpaid, then a test's paid answer.
 	[Fact]
 	public void StoreAndAdButtons()
 	{
